@@ -120,7 +120,7 @@ namespace Norletec.Instruments.Spid2
                                 exfile = GetEntryPath(tempdir, srecentry.FileName, path);
                                 // The password is the SREC entry name without its extension, and
                                 // the same password is used for the XML entry.
-                                srecentry.ExtractWithPassword(tempdir, true, password);
+                                srecentry.ExtractWithPassword(tempdir, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently, password);
 
                                 using (TextReader tr = System.IO.File.OpenText(exfile))
                                 {
@@ -155,7 +155,7 @@ namespace Norletec.Instruments.Spid2
                             {
                                 // Die Content-xml Datei entpacken und laden
                                 exfile = GetEntryPath(tempdir, xmlentry.FileName, path);
-                                xmlentry.ExtractWithPassword(tempdir, true, password);
+                                xmlentry.ExtractWithPassword(tempdir, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently, password);
                                 fw.HeaderXml.Load(exfile);
                                 File.Delete(exfile);
                             }

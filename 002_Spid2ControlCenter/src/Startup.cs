@@ -26,6 +26,7 @@ namespace Spid2.ControlCenter {
       frm.AddPage(new Spid2.Gui.PageSettings());
       frm.AddPage(new Spid2.Gui.PageResponse());
       frm.AddPage(new Spid2.Gui.PageResponseFileEdit());
+      frm.AddPage(new Spid2.Gui.PageService());
       Application.Run(frm);
       // Runs only after the main window closes, so settings changed during the session are saved
       // on exit.

@@ -1,0 +1,186 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Spid2.Gui
+{
+	/// <summary>
+	/// Dialog for the serial number of the instrument. Set DeviceSerialnumber before the dialog is
+	/// shown; on OK it holds the text entered.
+	/// </summary>
+	[System.Reflection.ObfuscationExcludeControls]
+	public class DialogSerialNumber : Norletec.Gui.DialogBase
+	{
+		public DialogSerialNumber()
+			: base()
+		{
+			InitializeComponent();
+
+			CancelButton = Button1;
+
+			_HintsLabel.Text = "NOTE :\r\nThe new serial number is written to the instrument at once.";
+		}
+
+		public string DeviceSerialnumber
+		{
+			get;
+			set;
+		}
+
+		#region Overrides
+
+		protected override void OnEnterPage()
+		{
+			base.OnEnterPage();
+
+			_SerialValueTextBox.Text = DeviceSerialnumber;
+		}
+
+		protected override void OnDialogButton(Button button, ref bool handled)
+		{
+			try
+			{
+				if (button == Button0)
+				{
+					handled = true;
+					DeviceSerialnumber = _SerialValueTextBox.Text;
+					CloseDialog(DialogResult.OK);
+				}
+
+				if (button == Button1)
+				{
+					handled = true;
+					CloseDialog(DialogResult.Cancel);
+				}
+			}
+			catch (Exception ex)
+			{
+				Norletec.Gui.MessageBox.Development(ex);
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#endregion
+
+		#region designer
+
+		private System.ComponentModel.IContainer components = null;
+
+		private void InitializeComponent()
+		{
+			this._HintsLabel = new System.Windows.Forms.Label();
+			this._LayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+			this._ValueLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+			this._SerialDescrLabel = new System.Windows.Forms.Label();
+			this._SerialValueTextBox = new System.Windows.Forms.TextBox();
+			this._LayoutPanel.SuspendLayout();
+			this._ValueLayoutPanel.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// _HintsLabel
+			// 
+			this._HintsLabel.AutoSize = true;
+			this._HintsLabel.Dock = System.Windows.Forms.DockStyle.Top;
+			this._HintsLabel.ForeColor = System.Drawing.Color.Red;
+			this._HintsLabel.Location = new System.Drawing.Point(6, 58);
+			this._HintsLabel.Margin = new System.Windows.Forms.Padding(3);
+			this._HintsLabel.Name = "_HintsLabel";
+			this._HintsLabel.Size = new System.Drawing.Size(420, 26);
+			this._HintsLabel.TabIndex = 8;
+			this._HintsLabel.Text = "<hints>\r\n<hints>";
+			// 
+			// _LayoutPanel
+			// 
+			this._LayoutPanel.AutoSize = true;
+			this._LayoutPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this._LayoutPanel.ColumnCount = 1;
+			this._LayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this._LayoutPanel.Controls.Add(this._ValueLayoutPanel, 0, 0);
+			this._LayoutPanel.Controls.Add(this._HintsLabel, 0, 1);
+			this._LayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this._LayoutPanel.Location = new System.Drawing.Point(6, 42);
+			this._LayoutPanel.Margin = new System.Windows.Forms.Padding(3, 12, 3, 3);
+			this._LayoutPanel.Name = "_LayoutPanel";
+			this._LayoutPanel.Padding = new System.Windows.Forms.Padding(3, 12, 3, 6);
+			this._LayoutPanel.RowCount = 2;
+			this._LayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this._LayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this._LayoutPanel.Size = new System.Drawing.Size(432, 93);
+			this._LayoutPanel.TabIndex = 16;
+			// 
+			// _ValueLayoutPanel
+			// 
+			this._ValueLayoutPanel.AutoSize = true;
+			this._ValueLayoutPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this._ValueLayoutPanel.ColumnCount = 4;
+			this._ValueLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+			this._ValueLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+			this._ValueLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+			this._ValueLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this._ValueLayoutPanel.Controls.Add(this._SerialDescrLabel, 1, 0);
+			this._ValueLayoutPanel.Controls.Add(this._SerialValueTextBox, 2, 0);
+			this._ValueLayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
+			this._ValueLayoutPanel.Location = new System.Drawing.Point(6, 15);
+			this._ValueLayoutPanel.Margin = new System.Windows.Forms.Padding(3, 3, 3, 12);
+			this._ValueLayoutPanel.Name = "_ValueLayoutPanel";
+			this._ValueLayoutPanel.RowCount = 1;
+			this._ValueLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+			this._ValueLayoutPanel.Size = new System.Drawing.Size(420, 28);
+			this._ValueLayoutPanel.TabIndex = 17;
+			// 
+			// _SerialDescrLabel
+			// 
+			this._SerialDescrLabel.AutoSize = true;
+			this._SerialDescrLabel.Font = new System.Drawing.Font("Tahoma", 9F);
+			this._SerialDescrLabel.Location = new System.Drawing.Point(23, 6);
+			this._SerialDescrLabel.Margin = new System.Windows.Forms.Padding(3, 6, 3, 3);
+			this._SerialDescrLabel.Name = "_SerialDescrLabel";
+			this._SerialDescrLabel.Size = new System.Drawing.Size(80, 14);
+			this._SerialDescrLabel.TabIndex = 9;
+			this._SerialDescrLabel.Text = "Serial number";
+			// 
+			// _SerialValueTextBox
+			// 
+			this._SerialValueTextBox.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this._SerialValueTextBox.Location = new System.Drawing.Point(109, 3);
+			this._SerialValueTextBox.Name = "_SerialValueTextBox";
+			this._SerialValueTextBox.Size = new System.Drawing.Size(160, 22);
+			this._SerialValueTextBox.TabIndex = 10;
+			// 
+			// DialogSerialNumber
+			// 
+			this.AutoSize = true;
+			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			this.ClientSize = new System.Drawing.Size(444, 220);
+			this.Controls.Add(this._LayoutPanel);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.HeadLine = "Instrument serial number";
+			this.MinimumSize = new System.Drawing.Size(450, 150);
+			this.Name = "DialogSerialNumber";
+			this.Text = "Instrument serial number";
+			this.Controls.SetChildIndex(this._LayoutPanel, 0);
+			this._LayoutPanel.ResumeLayout(false);
+			this._LayoutPanel.PerformLayout();
+			this._ValueLayoutPanel.ResumeLayout(false);
+			this._ValueLayoutPanel.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		private Label _HintsLabel;
+		private TableLayoutPanel _LayoutPanel;
+		private TableLayoutPanel _ValueLayoutPanel;
+		private Label _SerialDescrLabel;
+		private TextBox _SerialValueTextBox;
+
+		#endregion
+	}
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Norletec.Gui
+{
+	/// <summary>
+	/// A page of the main window (MainFormBase): a header with the page title on top of the page's
+	/// own controls. The main window calls OnConfig when it loads and closes, OnEnterPage and
+	/// OnLeavePage when the page is opened and left (if CanLeavePage allows), and OnIdle while the
+	/// page is open.
+	/// </summary>
+	public class PageBase : UserControl
+	{
+		private readonly Label _TitleLabel;
+
+		public PageBase()
+		{
+			Padding = new Padding(6, 0, 6, 6);
+			Size = new Size(628, 394);
+
+			_TitleLabel = new Label();
+			_TitleLabel.Dock = DockStyle.Top;
+			_TitleLabel.Height = 40;
+			_TitleLabel.TextAlign = ContentAlignment.MiddleLeft;
+			_TitleLabel.Font = new Font(Font.FontFamily, 14.0f, FontStyle.Bold);
+			_TitleLabel.ForeColor = Color.SteelBlue;
+			_TitleLabel.Text = Title;
+
+			var header = new Panel();
+			header.Dock = DockStyle.Top;
+			header.Height = 100;
+			header.Controls.Add(_TitleLabel);
+			Controls.Add(header);
+		}
+
+		/// <summary>
+		/// The page's title, made from its class name.
+		/// </summary>
+		internal string Title
+		{
+			get { return GuiResources.Title(GetType()); }
+		}
+
+		#region page lifecycle
+
+		/// <summary>
+		/// Called when the page is opened.
+		/// </summary>
+		protected virtual void OnEnterPage()
+		{
+		}
+
+		/// <summary>
+		/// Called when the page is left: another page is opened or the window closes.
+		/// </summary>
+		protected virtual void OnLeavePage()
+		{
+		}
+
+		/// <summary>
+		/// Called repeatedly while the page is open and the program is idle.
+		/// </summary>
+		protected virtual void OnIdle()
+		{
+		}
+
+		/// <summary>
+		/// False keeps the page open (no other page is opened and the window does not close).
+		/// </summary>
+		protected virtual bool CanLeavePage()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Reads (when the window loads) or writes (when it closes) the page's settings; config
+		/// works inside the page's own section xsection.
+		/// </summary>
+		protected virtual void OnConfig(XmlConfig config, ReadWriteMode mode, string xsection)
+		{
+		}
+
+		internal void EnterPage()
+		{
+			OnEnterPage();
+		}
+
+		internal void LeavePage()
+		{
+			OnLeavePage();
+		}
+
+		internal void Idle()
+		{
+			OnIdle();
+		}
+
+		internal bool CanLeave()
+		{
+			return CanLeavePage();
+		}
+
+		internal void Config(ReadWriteMode mode)
+		{
+			string xsection = GuiResources.ConfigSection(GetType());
+			OnConfig(Program.Config.GetSection(xsection), mode, xsection);
+		}
+
+		#endregion
+		#region resources
+
+		/// <summary>
+		/// The image embedded in the page's assembly whose resource name ends with "." + name, or
+		/// null.
+		/// </summary>
+		protected Image LoadImage(string name)
+		{
+			return GuiResources.LoadImage(GetType().Assembly, name);
+		}
+
+		/// <summary>
+		/// The page's string for the key; the key itself if there is none.
+		/// </summary>
+		protected string LoadString(string key)
+		{
+			return GuiResources.LoadString(GetType(), key);
+		}
+
+		#endregion
+	}
+}

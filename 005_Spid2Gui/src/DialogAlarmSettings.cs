@@ -1,5 +1,6 @@
 #region usings
 
+using MessageBox = Norletec.Gui.MessageBox;
 using Norletec.Gui;
 using Norletec.Meas;
 using System;

@@ -19,7 +19,7 @@ namespace Spid2.Gui
 
 			CancelButton = Button1;
 
-			_HintsLabel.Text = "NOTE :\r\nThe signal range is the concentration at full current loop output.\r\nOnly signal ranges that fit the measuring range of the instrument are offered.";
+			_HintsLabel.Text = "NOTE :\r\nThe signal range is the concentration at full current loop output.\r\nOnly signal ranges within the measuring range are offered.";
 		}
 
 		public CurrentLoopOutputs OutputRange

@@ -10,6 +10,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MessageBox = Norletec.Gui.MessageBox;
 
 
 

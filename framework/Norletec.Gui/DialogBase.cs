@@ -23,6 +23,8 @@ namespace Norletec.Gui
 
 		public DialogBase()
 		{
+			// The forms are laid out for Tahoma 8.25; controls without a font of their own inherit it.
+			Font = new Font("Tahoma", 8.25F);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
 			MinimizeBox = false;
@@ -136,6 +138,19 @@ namespace Norletec.Gui
 			{
 				CloseDialog(DialogResult.Cancel);
 			}
+		}
+
+		#endregion
+		#region size
+
+		/// <summary>
+		/// Always false: the dialog keeps the size its designer gave it. (Mono sizes an auto-sized
+		/// form by its top-docked controls to no width at all.)
+		/// </summary>
+		public override bool AutoSize
+		{
+			get { return false; }
+			set { }
 		}
 
 		#endregion

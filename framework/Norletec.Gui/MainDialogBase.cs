@@ -23,6 +23,8 @@ namespace Norletec.Gui
 
 		public MainDialogBase()
 		{
+			// The forms are laid out for Tahoma 8.25; controls without a font of their own inherit it.
+			Font = new Font("Tahoma", 8.25F);
 			StartPosition = FormStartPosition.CenterScreen;
 
 			_AboutLink = _CreateLink("About");

@@ -20,6 +20,8 @@ namespace Norletec.Gui
 
 		public MainFormBase()
 		{
+			// The forms are laid out for Tahoma 8.25; controls without a font of their own inherit it.
+			Font = new Font("Tahoma", 8.25F);
 			Text = Program.Title;
 			Icon = Program.Icon;
 			StartPosition = FormStartPosition.CenterScreen;

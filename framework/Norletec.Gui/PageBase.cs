@@ -1,37 +1,19 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Norletec.Gui
 {
 	/// <summary>
-	/// A page of the main window (MainFormBase): a header with the page title on top of the page's
-	/// own controls. The main window calls OnConfig when it loads and closes, OnEnterPage and
+	/// A page of the main window (MainFormBase); its title (made from the class name) is shown in
+	/// the side bar. The main window calls OnConfig when it loads and closes, OnEnterPage and
 	/// OnLeavePage when the page is opened and left (if CanLeavePage allows), and OnIdle while the
 	/// page is open.
 	/// </summary>
 	public class PageBase : UserControl
 	{
-		private readonly Label _TitleLabel;
-
 		public PageBase()
 		{
-			Padding = new Padding(6, 0, 6, 6);
-			Size = new Size(628, 394);
-
-			_TitleLabel = new Label();
-			_TitleLabel.Dock = DockStyle.Top;
-			_TitleLabel.Height = 40;
-			_TitleLabel.TextAlign = ContentAlignment.MiddleLeft;
-			_TitleLabel.Font = new Font(Font.FontFamily, 14.0f, FontStyle.Bold);
-			_TitleLabel.ForeColor = Color.SteelBlue;
-			_TitleLabel.Text = Title;
-
-			var header = new Panel();
-			header.Dock = DockStyle.Top;
-			header.Height = 100;
-			header.Controls.Add(_TitleLabel);
-			Controls.Add(header);
+			Padding = new Padding(6, 12, 6, 6);
 		}
 
 		/// <summary>

@@ -82,7 +82,7 @@ namespace Norletec.Gui
 			ControlBox = false;
 			ShowInTaskbar = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(380, 130);
+			ClientSize = new Size(380, 140);
 			Padding = new Padding(12);
 			Text = Program.Title;
 
@@ -103,11 +103,15 @@ namespace Norletec.Gui
 			_CancelButton = new Button();
 			_CancelButton.Text = "Cancel";
 			_CancelButton.Size = new Size(80, 25);
-			_CancelButton.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
-			_CancelButton.Location = new Point(ClientSize.Width - Padding.Right - 80, ClientSize.Height - Padding.Bottom - 25);
 			_CancelButton.Click += delegate { _RequestCancel(); };
 
-			Controls.Add(_CancelButton);
+			var buttonBar = new FlowLayoutPanel();
+			buttonBar.Dock = DockStyle.Bottom;
+			buttonBar.Height = 31;
+			buttonBar.FlowDirection = FlowDirection.RightToLeft;
+			buttonBar.Controls.Add(_CancelButton);
+
+			Controls.Add(buttonBar);
 			Controls.Add(progress);
 			Controls.Add(_StatusLabel);
 			Controls.Add(_MessageLabel);

@@ -37,9 +37,9 @@ namespace Spid2.FirmwareUpdate.Tests
         }
 
         /// <summary>
-        /// Writes the file; a null ident leaves FirmwareDesc.xml out.
+        /// Writes the file with the S-record text; a null ident leaves FirmwareDesc.xml out.
         /// </summary>
-        public static string Write(string path, string ident, int lines = 12, string name = "A7F3C2")
+        public static string Write(string path, string ident, string srec, string name = "A7F3C2")
         {
             using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
             {
@@ -50,7 +50,7 @@ namespace Spid2.FirmwareUpdate.Tests
                     zip.AddEntry("FirmwareDesc.xml", "<desc><device>" + ident + "</device><software>1.03.027</software>" +
                         "<hardware>1.0</hardware><hardware>1.1</hardware><remarks>Test firmware</remarks></desc>", new UTF8Encoding(false));
                 }
-                zip.AddEntry(name + ".srec", Srec(lines), Encoding.ASCII);
+                zip.AddEntry(name + ".srec", srec, Encoding.ASCII);
                 zip.Save(path);
             }
             return path;

@@ -35,6 +35,10 @@ namespace Spid2.Gui
 			// the base class might need to do things...
 			base.OnLoad (e);
 
+			// the instrument commands, below the pages
+			SideBar.AddItem ("Connect instrument", new Action (() => PageDeviceBase.ConnectInstrument (this)));
+			SideBar.AddItem ("Write to instrument", new Action (() => PageDeviceBase.SaveInstrument (this)));
+
 			// open default page
 			OpenPage (null);
 		}

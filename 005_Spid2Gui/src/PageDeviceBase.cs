@@ -88,6 +88,46 @@ namespace Spid2.Gui
 			return false;
 		}
 
+		/// <summary>
+		/// Connects to the instrument chosen in ConnectDialog, reads all its files and hands it to
+		/// every device page.
+		/// </summary>
+		public static void ConnectInstrument(IWin32Window owner)
+		{
+			using (var dlg = new ConnectDialog())
+			{
+				if (DialogResult.OK != dlg.ShowDialog(owner))
+				{
+					return;
+				}
+				var device = new Spid2.Device.Device();
+				var worker = new Norletec.Gui.WorkerDialog();
+				worker.Message = "Connect instrument";
+				worker.Function += context => DeviceWorker.ConnectAndReadAll(device, context, dlg.PortName);
+				DialogResult result = worker.Run(owner);
+				device.Disconnect();
+				if (DialogResult.OK == result)
+				{
+					_SetDevice(device);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Writes the files of the shared device back to the instrument.
+		/// </summary>
+		public static void SaveInstrument(IWin32Window owner)
+		{
+			if (null == _Device)
+			{
+				return;
+			}
+			var worker = new Norletec.Gui.WorkerDialog();
+			worker.Message = "Write to instrument";
+			worker.Function += context => DeviceWorker.ConnectAndSaveAll(_Device, context);
+			worker.Run(owner);
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

@@ -121,10 +121,17 @@ namespace Norletec.Gui
 		}
 
 		/// <summary>
-		/// A click on a side bar item: an item whose tag is a page key opens that page.
+		/// A click on a side bar item: an item whose tag is a page key opens that page, one whose
+		/// tag is an Action runs it.
 		/// </summary>
 		protected virtual void OnSidebarItemClick(SideBar.ItemClickEventArgs e)
 		{
+			Action action = e.Tag as Action;
+			if (null != action)
+			{
+				action();
+				return;
+			}
 			PageBase page = _Pages.Find(one => Equals(_PageKey(one), e.Tag));
 			if (null != page)
 			{

@@ -620,6 +620,7 @@ namespace Spid2.Gui
 			this._DeviceListBox.ScrollAlwaysVisible = true;
 			this._DeviceListBox.Size = new Size(249, 300);
 			this._DeviceListBox.TabIndex = 1;
+			this._DeviceListBox.Click += new EventHandler(this._DeviceListBox_Click);
 			this._DeviceListBox.DoubleClick += new EventHandler(this._DeviceListBox_DoubleClick);
 			this._FileListBox.Dock = DockStyle.Fill;
 			this._FileListBox.DrawMode = DrawMode.OwnerDrawFixed;

@@ -131,6 +131,22 @@ namespace Spid2.Gui.Tests
 		}
 
 		/// <summary>
+		/// Queues an answer for the next file dialog: under Mono it is a form of its own (the
+		/// dialog's DialogForm); its file name box gets path, then its Open/Save button is clicked.
+		/// </summary>
+		public void AnswerFileDialog(string path)
+		{
+			_Answers.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(
+				form => form.GetType().Name == "DialogForm",
+				form =>
+				{
+					Control[] controls = form.Controls.Cast<Control>().ToArray();
+					controls.OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && ComboBoxStyle.DropDown == box.DropDownStyle).Text = path;
+					controls.OfType<Button>().Single(button => button.Text == "Open" || button.Text == "Save").PerformClick();
+				}));
+		}
+
+		/// <summary>
 		/// True when every queued answer was given.
 		/// </summary>
 		public bool Answered

@@ -692,6 +692,8 @@ namespace Spid2.Gui
                 _DevelopmentSnapshotSaveLink.Visible    = false;
                 return;
             }
+            // The snapshot link hidden above comes back with a device.
+            _DevelopmentSnapshotSaveLink.Visible    = true;
 
             // Each feature flag defaults to false when its global is missing. A value that is
             // present must be a bool, because the cast throws for any other type. f is reset

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -31,16 +30,6 @@ namespace Spid2.Gui
 			};
 
 			_DebugSettings_Link.Visible = false;
-
-			// The Tahoma here has no bullet (U+25CF), so Mono draws it from DejaVu Sans, whose line
-			// is one pixel taller than the 13 pixels a 19-pixel row leaves inside the margins; Mono's
-			// LinkLabel then measures the link to nothing and neither draws nor hit-tests it. Mono
-			// also moves the link of a right-aligned LinkLabel twice its free width, out of sight.
-			foreach (LinkLabel link in _LayoutPanel.Controls.OfType<LinkLabel>())
-			{
-				link.Margin = new Padding(3, 3, 3, 0);
-				link.TextAlign = System.Drawing.ContentAlignment.TopLeft;
-			}
 		}
 
 		/// <summary>

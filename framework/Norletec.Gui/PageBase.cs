@@ -63,6 +63,32 @@ namespace Norletec.Gui
 		{
 		}
 
+		protected override void OnLoad(System.EventArgs e)
+		{
+			base.OnLoad(e);
+			// Under Mono a link label in a table row draws and hit-tests no link when a glyph of its
+			// text comes from a taller fallback font (the bullet of the pages' "change" links), and
+			// it moves the link of a right-aligned label out of sight. Top-left, with the bottom
+			// margin as room, the links show.
+			if (null != System.Type.GetType("Mono.Runtime"))
+			{
+				_FitLinks(this);
+			}
+		}
+
+		private static void _FitLinks(Control parent)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				if (control is LinkLabel && parent is TableLayoutPanel)
+				{
+					control.Margin = new Padding(control.Margin.Left, control.Margin.Top, control.Margin.Right, 0);
+					((LinkLabel)control).TextAlign = ContentAlignment.TopLeft;
+				}
+				_FitLinks(control);
+			}
+		}
+
 		internal void EnterPage()
 		{
 			OnEnterPage();

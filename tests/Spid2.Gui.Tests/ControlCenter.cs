@@ -18,10 +18,20 @@ namespace Spid2.Gui.Tests
 		private const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 		private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> _Answers = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 		private readonly Timer _AnswerTimer = new Timer();
+		private readonly bool _OwnHome;
 
 		public ControlCenter(params KeyValuePair<string, object>[] globals)
+			: this(null, globals)
 		{
-			Home = Path.Combine(Path.GetTempPath(), "spid2-gui-" + Guid.NewGuid().ToString("N"));
+		}
+
+		/// <summary>
+		/// Starts in the settings folder home, which stays; null makes a new folder, which goes.
+		/// </summary>
+		public ControlCenter(string home, params KeyValuePair<string, object>[] globals)
+		{
+			_OwnHome = null == home;
+			Home = home ?? Path.Combine(Path.GetTempPath(), "spid2-gui-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
 			Spid2.Gui.PageDeviceBase.ClearDevice();
 
@@ -78,12 +88,12 @@ namespace Spid2.Gui.Tests
 		}
 
 		/// <summary>
-		/// Clicks the sidebar item with this text.
+		/// Clicks the sidebar item with this text (or tag: a page's type name).
 		/// </summary>
 		public void ClickSidebar(string text)
 		{
 			Norletec.Gui.SideBar sidebar = Form.Controls.OfType<Norletec.Gui.SideBar>().Single();
-			Control item = sidebar.Controls.Cast<Control>().Single(one => one.Text == text);
+			Control item = sidebar.Controls.Cast<Control>().Single(one => one.Text == text || Equals(one.Tag, text));
 			typeof(Control).GetMethod("OnClick", Members).Invoke(item, new object[] { EventArgs.Empty });
 			Application.DoEvents();
 		}
@@ -208,7 +218,10 @@ namespace Spid2.Gui.Tests
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
 			try
 			{
-				Directory.Delete(Home, true);
+				if (_OwnHome)
+				{
+					Directory.Delete(Home, true);
+				}
 			}
 			catch (IOException)
 			{

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
@@ -19,12 +17,9 @@ namespace Spid2.Gui.Tests
 		public void SidebarOpensEveryPageAndClosingWritesTheSettingsTheNextStartReads()
 		{
 			string home = Path.Combine(Path.GetTempPath(), "spid2-gui-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
 			try
 			{
-				string settings = Path.Combine(Norletec.Program.UserFolder, "Settings.xml");
-
-				_StartOpenAllPagesAndClose();
+				string settings = _StartOpenAllPagesAndClose(home);
 				Assert.True(File.Exists(settings));
 				string defaultPath = _ReadResponsePath(settings);
 				Assert.True(File.Exists(defaultPath));
@@ -34,58 +29,33 @@ namespace Spid2.Gui.Tests
 				File.Copy(defaultPath, otherPath);
 				_WriteResponsePath(settings, otherPath);
 
-				_StartOpenAllPagesAndClose();
+				_StartOpenAllPagesAndClose(home);
 				Assert.Equal(otherPath, _ReadResponsePath(settings));
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
 				Directory.Delete(home, true);
 			}
 		}
 
 		/// <summary>
-		/// Startup's steps, with the sidebar clicked for every page instead of Application.Run.
+		/// Startup's steps, with the sidebar clicked for every page instead of Application.Run;
+		/// returns the settings file.
 		/// </summary>
-		private static void _StartOpenAllPagesAndClose()
+		private static string _StartOpenAllPagesAndClose(string home)
 		{
-			Norletec.Common.Library.Initialize();
-			Norletec.Gui.Library.Initialize();
-			Norletec.Instruments.Library.Initialize();
-			Spid2.Gui.Library.Initialize();
-			Norletec.Program.Config.LoadProgramDefault();
-			Type startup = Type.GetType("Spid2.ControlCenter.Startup, Spid2ControlCenter", true);
-			startup.GetMethod("_SetProgramGlobals", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-
-			var frm = new Spid2.Gui.MainForm();
-			var pages = new Norletec.Gui.PageBase[]
+			using (var cc = new ControlCenter(home))
 			{
-				new Spid2.Gui.PageSettings(),
-				new Spid2.Gui.PageResponse(),
-				new Spid2.Gui.PageResponseFileEdit(),
-				new Spid2.Gui.PageService(),
-			};
-			foreach (var page in pages)
-			{
-				frm.AddPage(page);
+				Assert.True(cc.Pages[0].Visible);
+				foreach (var page in Enumerable.Reverse(cc.Pages))
+				{
+					cc.ClickSidebar(page.GetType().FullName);
+					Assert.All(cc.Pages, one => Assert.Equal(one == page, one.Visible));
+				}
+				cc.Form.Close();
+				Norletec.Program.Config.SaveFile();
+				return Path.Combine(Norletec.Program.UserFolder, "Settings.xml");
 			}
-			frm.Show();
-			Application.DoEvents();
-			Assert.True(pages[0].Visible);
-
-			Norletec.Gui.SideBar sidebar = frm.Controls.OfType<Norletec.Gui.SideBar>().Single();
-			MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-			foreach (var page in Enumerable.Reverse(pages))
-			{
-				Control item = sidebar.Controls.Cast<Control>().Single(one => page.GetType().FullName.Equals(one.Tag));
-				onClick.Invoke(item, new object[] { EventArgs.Empty });
-				Application.DoEvents();
-				Assert.All(pages, one => Assert.Equal(one == page, one.Visible));
-			}
-
-			frm.Close();
-			Application.DoEvents();
-			Norletec.Program.Config.SaveFile();
 		}
 
 		private static XmlElement _ResponsePathElement(XmlDocument doc)

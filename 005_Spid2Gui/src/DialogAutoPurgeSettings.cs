@@ -1,8 +1,5 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Norletec;
-using Spid2.Device;
 
 namespace Spid2.Gui
 {
@@ -95,50 +92,25 @@ namespace Spid2.Gui
 
 		protected override void OnDialogButton(Button button, ref bool handled)
 		{
-			try
+			// OK takes the values; the base then closes the dialog.
+			if (button == Button0)
 			{
-				if (button == Button0)
+				AutoPurgeEnabled = _EnabledValueCheckBox.Checked;
+				// An empty box (stored time not in the list) keeps the stored time.
+				if (null != _PurgeTimeValueComboBox.SelectedItem)
 				{
-					handled = true;
-					AutoPurgeEnabled = _EnabledValueCheckBox.Checked;
-					// An empty box (stored time not in the list) keeps the stored time.
-					if (null != _PurgeTimeValueComboBox.SelectedItem)
-					{
-						AutoPurgePurgeTime = ((ValueDisplayPair<int, string>)_PurgeTimeValueComboBox.SelectedItem).Value;
-					}
-					if (null != _MeasTimeValueComboBox.SelectedItem)
-					{
-						AutoPurgeMeasTime = ((ValueDisplayPair<int, string>)_MeasTimeValueComboBox.SelectedItem).Value;
-					}
-					CloseDialog(DialogResult.OK);
+					AutoPurgePurgeTime = ((ValueDisplayPair<int, string>)_PurgeTimeValueComboBox.SelectedItem).Value;
 				}
-
-				if (button == Button1)
+				if (null != _MeasTimeValueComboBox.SelectedItem)
 				{
-					handled = true;
-					CloseDialog(DialogResult.Cancel);
+					AutoPurgeMeasTime = ((ValueDisplayPair<int, string>)_MeasTimeValueComboBox.SelectedItem).Value;
 				}
 			}
-			catch (Exception ex)
-			{
-				Norletec.Gui.MessageBox.Development(ex);
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 
 		#endregion
 
 		#region designer
-
-		private System.ComponentModel.IContainer components = null;
 
 		private void InitializeComponent()
 		{
@@ -165,7 +137,6 @@ namespace Spid2.Gui
 			this._HintsLabel.Name = "_HintsLabel";
 			this._HintsLabel.Size = new System.Drawing.Size(420, 39);
 			this._HintsLabel.TabIndex = 8;
-			this._HintsLabel.Text = "<hints>\r\n<hints>\r\n<hints>";
 			// 
 			// _LayoutPanel
 			// 
@@ -278,15 +249,11 @@ namespace Spid2.Gui
 			// 
 			// DialogAutoPurgeSettings
 			// 
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.ClientSize = new System.Drawing.Size(444, 300);
 			this.Controls.Add(this._LayoutPanel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.HeadLine = "AutoPurge settings";
 			this.MinimumSize = new System.Drawing.Size(450, 150);
 			this.Name = "DialogAutoPurgeSettings";
-			this.Text = "AutoPurge settings";
 			this.Controls.SetChildIndex(this._LayoutPanel, 0);
 			this._LayoutPanel.ResumeLayout(false);
 			this._LayoutPanel.PerformLayout();

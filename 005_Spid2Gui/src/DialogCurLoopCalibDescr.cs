@@ -1,5 +1,3 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Spid2.Gui
@@ -30,44 +28,7 @@ namespace Spid2.Gui
 				;
 		}
 
-		#region Overrides
-
-		protected override void OnDialogButton(Button button, ref bool handled)
-		{
-			try
-			{
-				if (button == Button0)
-				{
-					handled = true;
-					CloseDialog(DialogResult.OK);
-				}
-
-				if (button == Button1)
-				{
-					handled = true;
-					CloseDialog(DialogResult.Cancel);
-				}
-			}
-			catch (Exception ex)
-			{
-				Norletec.Gui.MessageBox.Development(ex);
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		#endregion
-
 		#region designer
-
-		private System.ComponentModel.IContainer components = null;
 
 		private void InitializeComponent()
 		{
@@ -103,19 +64,14 @@ namespace Spid2.Gui
 			this._DescriptionLabel.Name = "_DescriptionLabel";
 			this._DescriptionLabel.Size = new System.Drawing.Size(420, 104);
 			this._DescriptionLabel.TabIndex = 8;
-			this._DescriptionLabel.Text = "<description>";
 			// 
 			// DialogCurLoopCalibDescr
 			// 
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.ClientSize = new System.Drawing.Size(444, 260);
 			this.Controls.Add(this._LayoutPanel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.HeadLine = "Prepare current loop calibration";
 			this.MinimumSize = new System.Drawing.Size(450, 150);
 			this.Name = "DialogCurLoopCalibDescr";
-			this.Text = "Prepare current loop calibration";
 			this.Controls.SetChildIndex(this._LayoutPanel, 0);
 			this._LayoutPanel.ResumeLayout(false);
 			this._LayoutPanel.PerformLayout();

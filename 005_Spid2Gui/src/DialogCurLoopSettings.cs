@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Spid2.Device;
 
@@ -69,48 +68,23 @@ namespace Spid2.Gui
 
 		protected override void OnDialogButton(Button button, ref bool handled)
 		{
-			try
+			// OK takes the values; the base then closes the dialog.
+			if (button == Button0)
 			{
-				if (button == Button0)
+				if (null != _OutputValueComboBox.SelectedItem)
 				{
-					handled = true;
-					if (null != _OutputValueComboBox.SelectedItem)
-					{
-						OutputRange = (CurrentLoopOutputs)_OutputValueComboBox.SelectedItem;
-					}
-					if (null != _SignalValueComboBox.SelectedItem)
-					{
-						SignalRange = (CurrentLoopSignals)_SignalValueComboBox.SelectedItem;
-					}
-					CloseDialog(DialogResult.OK);
+					OutputRange = (CurrentLoopOutputs)_OutputValueComboBox.SelectedItem;
 				}
-
-				if (button == Button1)
+				if (null != _SignalValueComboBox.SelectedItem)
 				{
-					handled = true;
-					CloseDialog(DialogResult.Cancel);
+					SignalRange = (CurrentLoopSignals)_SignalValueComboBox.SelectedItem;
 				}
 			}
-			catch (Exception ex)
-			{
-				Norletec.Gui.MessageBox.Development(ex);
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 
 		#endregion
 
 		#region designer
-
-		private System.ComponentModel.IContainer components = null;
 
 		private void InitializeComponent()
 		{
@@ -137,7 +111,6 @@ namespace Spid2.Gui
 			this._HintsLabel.Name = "_HintsLabel";
 			this._HintsLabel.Size = new System.Drawing.Size(420, 39);
 			this._HintsLabel.TabIndex = 8;
-			this._HintsLabel.Text = "<hints>\r\n<hints>\r\n<hints>";
 			// 
 			// _LayoutPanel
 			// 
@@ -250,15 +223,11 @@ namespace Spid2.Gui
 			// 
 			// DialogCurLoopSettings
 			// 
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.ClientSize = new System.Drawing.Size(444, 300);
 			this.Controls.Add(this._LayoutPanel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.HeadLine = "Current loop settings";
 			this.MinimumSize = new System.Drawing.Size(450, 150);
 			this.Name = "DialogCurLoopSettings";
-			this.Text = "Current loop settings";
 			this.Controls.SetChildIndex(this._LayoutPanel, 0);
 			this._LayoutPanel.ResumeLayout(false);
 			this._LayoutPanel.PerformLayout();

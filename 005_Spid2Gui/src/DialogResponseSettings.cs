@@ -1,5 +1,3 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Norletec.Instruments.Response;
 
@@ -65,45 +63,20 @@ namespace Spid2.Gui
 
 		protected override void OnDialogButton(Button button, ref bool handled)
 		{
-			try
+			// OK takes the values; the base then closes the dialog.
+			if (button == Button0)
 			{
-				if (button == Button0)
+				// With no item chosen the ident stays as it was.
+				if (null != _ResponseValueComboBox.SelectedItem)
 				{
-					handled = true;
-					// With no item chosen the ident stays as it was.
-					if (null != _ResponseValueComboBox.SelectedItem)
-					{
-						Ident = ((ResponseItem)_ResponseValueComboBox.SelectedItem).Ident;
-					}
-					CloseDialog(DialogResult.OK);
-				}
-
-				if (button == Button1)
-				{
-					handled = true;
-					CloseDialog(DialogResult.Cancel);
+					Ident = ((ResponseItem)_ResponseValueComboBox.SelectedItem).Ident;
 				}
 			}
-			catch (Exception ex)
-			{
-				Norletec.Gui.MessageBox.Development(ex);
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 
 		#endregion
 
 		#region designer
-
-		private System.ComponentModel.IContainer components = null;
 
 		private void InitializeComponent()
 		{
@@ -128,7 +101,6 @@ namespace Spid2.Gui
 			this._HintsLabel.Name = "_HintsLabel";
 			this._HintsLabel.Size = new System.Drawing.Size(420, 39);
 			this._HintsLabel.TabIndex = 8;
-			this._HintsLabel.Text = "<hints>\r\n<hints>\r\n<hints>";
 			// 
 			// _LayoutPanel
 			// 
@@ -217,15 +189,11 @@ namespace Spid2.Gui
 			// 
 			// DialogResponseSettings
 			// 
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.ClientSize = new System.Drawing.Size(444, 260);
 			this.Controls.Add(this._LayoutPanel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.HeadLine = "Response settings";
 			this.MinimumSize = new System.Drawing.Size(450, 150);
 			this.Name = "DialogResponseSettings";
-			this.Text = "Response settings";
 			this.Controls.SetChildIndex(this._LayoutPanel, 0);
 			this._LayoutPanel.ResumeLayout(false);
 			this._LayoutPanel.PerformLayout();

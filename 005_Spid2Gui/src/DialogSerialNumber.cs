@@ -1,5 +1,3 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Spid2.Gui
@@ -38,41 +36,16 @@ namespace Spid2.Gui
 
 		protected override void OnDialogButton(Button button, ref bool handled)
 		{
-			try
+			// OK takes the values; the base then closes the dialog.
+			if (button == Button0)
 			{
-				if (button == Button0)
-				{
-					handled = true;
-					DeviceSerialnumber = _SerialValueTextBox.Text;
-					CloseDialog(DialogResult.OK);
-				}
-
-				if (button == Button1)
-				{
-					handled = true;
-					CloseDialog(DialogResult.Cancel);
-				}
+				DeviceSerialnumber = _SerialValueTextBox.Text;
 			}
-			catch (Exception ex)
-			{
-				Norletec.Gui.MessageBox.Development(ex);
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
 		}
 
 		#endregion
 
 		#region designer
-
-		private System.ComponentModel.IContainer components = null;
 
 		private void InitializeComponent()
 		{
@@ -95,7 +68,6 @@ namespace Spid2.Gui
 			this._HintsLabel.Name = "_HintsLabel";
 			this._HintsLabel.Size = new System.Drawing.Size(420, 26);
 			this._HintsLabel.TabIndex = 8;
-			this._HintsLabel.Text = "<hints>\r\n<hints>";
 			// 
 			// _LayoutPanel
 			// 
@@ -157,15 +129,11 @@ namespace Spid2.Gui
 			// 
 			// DialogSerialNumber
 			// 
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.ClientSize = new System.Drawing.Size(444, 220);
 			this.Controls.Add(this._LayoutPanel);
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.HeadLine = "Instrument serial number";
 			this.MinimumSize = new System.Drawing.Size(450, 150);
 			this.Name = "DialogSerialNumber";
-			this.Text = "Instrument serial number";
 			this.Controls.SetChildIndex(this._LayoutPanel, 0);
 			this._LayoutPanel.ResumeLayout(false);
 			this._LayoutPanel.PerformLayout();

@@ -55,9 +55,7 @@ namespace Spid2.Gui
 		{
 			get
 			{
-				string folder = Norletec.Program.UserFolder;
-				Directory.CreateDirectory(folder);
-				return folder;
+				return Norletec.Program.UserFolder;
 			}
 		}
 

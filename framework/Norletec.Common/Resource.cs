@@ -3,7 +3,6 @@ namespace Norletec
     using System;
     using System.IO;
     using System.Reflection;
-    using System.Resources;
 
     /// <summary>
     /// Access to the resources embedded in an assembly.
@@ -11,32 +10,11 @@ namespace Norletec
     public static class Resource
     {
         /// <summary>
-        /// Returns the resource string held for key in the key's assembly, or fallback when no
-        /// resource holds it. An enum key is looked up as "TypeName.Member".
+        /// Returns the text for key. The texts are resources of their own that this tree does not
+        /// hold, so the fallback answers.
         /// </summary>
         public static string LoadString(object key, string fallback)
         {
-            if (key == null)
-            {
-                return fallback;
-            }
-            Type type = key.GetType();
-            string name = type.IsEnum ? type.Name + "." + key.ToString() : key.ToString();
-            Assembly assembly = type.Assembly;
-            foreach (string resname in assembly.GetManifestResourceNames())
-            {
-                if (!resname.EndsWith(".resources"))
-                {
-                    continue;
-                }
-                string basename = resname.Substring(0, resname.Length - ".resources".Length);
-                ResourceManager manager = new ResourceManager(basename, assembly);
-                string text = manager.GetString(name);
-                if (text != null)
-                {
-                    return text;
-                }
-            }
             return fallback;
         }
 

@@ -6,7 +6,7 @@ namespace Norletec.Gui
 {
 	/// <summary>
 	/// A modal dialog with a head line on top and a button bar at the bottom (Button0 OK, Button1
-	/// Cancel, and the hidden Button2 Back and ButtonX Exit); shown with ShowDialog. When it loads it
+	/// Cancel); shown with ShowDialog. When it loads it
 	/// reads its settings (OnConfig) and enters the page (OnEnterPage), then OnIdle runs while it is
 	/// open; a bar button goes to OnDialogButton; when it closes it leaves the page (OnLeavePage)
 	/// and writes its settings.
@@ -16,8 +16,6 @@ namespace Norletec.Gui
 		private readonly Label _HeadLabel;
 		private readonly Button _Button0;
 		private readonly Button _Button1;
-		private readonly Button _Button2;
-		private readonly Button _ButtonX;
 		private string _HeadLine = String.Empty;
 		private bool _Entered;
 
@@ -45,11 +43,9 @@ namespace Norletec.Gui
 			buttonBar.FlowDirection = FlowDirection.RightToLeft;
 			buttonBar.Padding = new Padding(0, 6, 0, 0);
 
-			// Right to left: Exit, Cancel, OK, Back.
-			_ButtonX = _AddButton(buttonBar, "Exit", false);
-			_Button1 = _AddButton(buttonBar, "Cancel", true);
-			_Button0 = _AddButton(buttonBar, "OK", true);
-			_Button2 = _AddButton(buttonBar, "Back", false);
+			// Right to left: Cancel, OK.
+			_Button1 = _AddButton(buttonBar, "Cancel");
+			_Button0 = _AddButton(buttonBar, "OK");
 
 			Controls.Add(_HeadLabel);
 			Controls.Add(buttonBar);
@@ -74,24 +70,8 @@ namespace Norletec.Gui
 		}
 
 		/// <summary>
-		/// The Back button, hidden unless made visible.
-		/// </summary>
-		public Button Button2
-		{
-			get { return _Button2; }
-		}
-
-		/// <summary>
-		/// The Exit button, hidden unless made visible.
-		/// </summary>
-		public Button ButtonX
-		{
-			get { return _ButtonX; }
-		}
-
-		/// <summary>
 		/// Called for a click on a bar button. Set handled to true to stop the default: Button0
-		/// closes with OK, Button1 and ButtonX with Cancel.
+		/// closes with OK, Button1 with Cancel.
 		/// </summary>
 		protected virtual void OnDialogButton(Button button, ref bool handled)
 		{
@@ -103,18 +83,13 @@ namespace Norletec.Gui
 		public void CloseDialog(DialogResult result)
 		{
 			DialogResult = result;
-			if (!Modal)
-			{
-				Close();
-			}
 		}
 
-		private Button _AddButton(FlowLayoutPanel bar, string text, bool visible)
+		private Button _AddButton(FlowLayoutPanel bar, string text)
 		{
 			var button = new Button();
 			button.Text = text;
 			button.Size = new Size(80, 25);
-			button.Visible = visible;
 			button.UseVisualStyleBackColor = true;
 			button.Click += _Button_Click;
 			bar.Controls.Add(button);
@@ -134,7 +109,7 @@ namespace Norletec.Gui
 			{
 				CloseDialog(DialogResult.OK);
 			}
-			else if (button == _Button1 || button == _ButtonX)
+			else if (button == _Button1)
 			{
 				CloseDialog(DialogResult.Cancel);
 			}
@@ -258,11 +233,12 @@ namespace Norletec.Gui
 		}
 
 		/// <summary>
-		/// The dialog's string for the key; the key itself if there is none.
+		/// The dialog's string for the key. The dialogs' strings are resources of their own that
+		/// this tree does not hold, so the key itself answers.
 		/// </summary>
 		protected string LoadString(string key)
 		{
-			return GuiResources.LoadString(GetType(), key);
+			return key;
 		}
 
 		#endregion

@@ -2,14 +2,13 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Resources;
 using System.Text;
 
 namespace Norletec.Gui
 {
 	/// <summary>
-	/// Lookups shared by the forms and pages of this library: embedded images, the strings of a
-	/// form and the title made from a form's class name.
+	/// Lookups shared by the forms and pages of this library: embedded images and the title made
+	/// from a form's class name.
 	/// </summary>
 	internal static class GuiResources
 	{
@@ -36,21 +35,6 @@ namespace Norletec.Gui
 				return Image.FromStream(copy);
 			}
 			return null;
-		}
-
-		/// <summary>
-		/// The string of the type's resource set "&lt;full type name&gt;.ersc", or the key itself if
-		/// the set or the key is missing.
-		/// </summary>
-		internal static string LoadString(Type type, string key)
-		{
-			string basename = type.FullName + ".ersc";
-			if (0 > Array.IndexOf(type.Assembly.GetManifestResourceNames(), basename + ".resources"))
-			{
-				return key;
-			}
-			string value = new ResourceManager(basename, type.Assembly).GetString(key);
-			return value ?? key;
 		}
 
 		/// <summary>

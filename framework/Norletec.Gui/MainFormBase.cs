@@ -6,15 +6,14 @@ using System.Windows.Forms;
 namespace Norletec.Gui
 {
 	/// <summary>
-	/// The main window: the side bar listing the added pages, the open page beside it and a
-	/// status line below. Loading the window reads the settings of the window and of every page
-	/// from Program.Config, closing it writes them back.
+	/// The main window: the side bar listing the added pages and the open page beside it.
+	/// Loading the window reads the settings of every page from Program.Config, closing it
+	/// writes them back.
 	/// </summary>
 	public class MainFormBase : Form
 	{
 		private readonly SideBar _SideBar;
 		private readonly Panel _PageHost;
-		private readonly ToolStripStatusLabel _StatusLabel;
 		private readonly List<PageBase> _Pages = new List<PageBase>();
 		private PageBase _ActivePage;
 
@@ -36,14 +35,9 @@ namespace Norletec.Gui
 				OnSidebarItemClick(e);
 			};
 
-			_StatusLabel = new ToolStripStatusLabel();
-			var statusStrip = new StatusStrip();
-			statusStrip.Items.Add(_StatusLabel);
-
 			// The filled host goes first so it is docked last, into the space the others leave.
 			Controls.Add(_PageHost);
 			Controls.Add(_SideBar);
-			Controls.Add(statusStrip);
 		}
 
 		/// <summary>
@@ -62,15 +56,6 @@ namespace Norletec.Gui
 		}
 
 		/// <summary>
-		/// The text of the status line; null clears it.
-		/// </summary>
-		public string StatusText
-		{
-			get { return _StatusLabel.Text; }
-			set { _StatusLabel.Text = value; }
-		}
-
-		/// <summary>
 		/// Adds the page with an item in the side bar; the item's tag is the page's key (a string).
 		/// </summary>
 		public void AddPage(PageBase page)
@@ -83,7 +68,7 @@ namespace Norletec.Gui
 		}
 
 		/// <summary>
-		/// Leaves the open page (unless its CanLeavePage refuses) and opens the given one; null
+		/// Leaves the open page and opens the given one; null
 		/// opens the first page added.
 		/// </summary>
 		public void OpenPage(PageBase page)
@@ -103,10 +88,6 @@ namespace Norletec.Gui
 
 			if (null != _ActivePage)
 			{
-				if (!_ActivePage.CanLeave())
-				{
-					return;
-				}
 				PageBase left = _ActivePage;
 				_ActivePage = null;
 				left.LeavePage();
@@ -139,13 +120,6 @@ namespace Norletec.Gui
 			}
 		}
 
-		/// <summary>
-		/// Reads (on load) or writes (on closing) the window's own settings in its section.
-		/// </summary>
-		protected virtual void OnConfig(XmlConfig config, ReadWriteMode mode, string xsection)
-		{
-		}
-
 		protected override void OnLoad(EventArgs e)
 		{
 			if (!DesignMode)
@@ -157,15 +131,10 @@ namespace Norletec.Gui
 		}
 
 		/// <summary>
-		/// The window stays open while the open page cannot be left. Otherwise the page is left and
-		/// all settings are written to Program.Config.
+		/// The open page is left and all settings are written to Program.Config.
 		/// </summary>
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
-			if (null != _ActivePage && !_ActivePage.CanLeave())
-			{
-				e.Cancel = true;
-			}
 			base.OnFormClosing(e);
 			if (e.Cancel)
 			{
@@ -182,12 +151,6 @@ namespace Norletec.Gui
 			_Config(ReadWriteMode.Write);
 		}
 
-		protected override void OnFormClosed(FormClosedEventArgs e)
-		{
-			Application.Idle -= _Application_Idle;
-			base.OnFormClosed(e);
-		}
-
 		private void _Application_Idle(object sender, EventArgs e)
 		{
 			if (null != _ActivePage)
@@ -198,8 +161,6 @@ namespace Norletec.Gui
 
 		private void _Config(ReadWriteMode mode)
 		{
-			string xsection = GuiResources.ConfigSection(GetType());
-			OnConfig(Program.Config.GetSection(xsection), mode, xsection);
 			foreach (PageBase page in _Pages)
 			{
 				page.Config(mode);

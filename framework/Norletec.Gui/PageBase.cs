@@ -6,7 +6,7 @@ namespace Norletec.Gui
 	/// <summary>
 	/// A page of the main window (MainFormBase); its title (made from the class name) is shown in
 	/// the side bar. The main window calls OnConfig when it loads and closes, OnEnterPage and
-	/// OnLeavePage when the page is opened and left (if CanLeavePage allows), and OnIdle while the
+	/// OnLeavePage when the page is opened and left, and OnIdle while the
 	/// page is open.
 	/// </summary>
 	public class PageBase : UserControl
@@ -45,14 +45,6 @@ namespace Norletec.Gui
 		/// </summary>
 		protected virtual void OnIdle()
 		{
-		}
-
-		/// <summary>
-		/// False keeps the page open (no other page is opened and the window does not close).
-		/// </summary>
-		protected virtual bool CanLeavePage()
-		{
-			return true;
 		}
 
 		/// <summary>
@@ -104,11 +96,6 @@ namespace Norletec.Gui
 			OnIdle();
 		}
 
-		internal bool CanLeave()
-		{
-			return CanLeavePage();
-		}
-
 		internal void Config(ReadWriteMode mode)
 		{
 			string xsection = GuiResources.ConfigSection(GetType());
@@ -127,13 +114,6 @@ namespace Norletec.Gui
 			return GuiResources.LoadImage(GetType().Assembly, name);
 		}
 
-		/// <summary>
-		/// The page's string for the key; the key itself if there is none.
-		/// </summary>
-		protected string LoadString(string key)
-		{
-			return GuiResources.LoadString(GetType(), key);
-		}
 
 		#endregion
 	}

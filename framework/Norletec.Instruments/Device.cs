@@ -4,7 +4,6 @@ namespace Norletec.Instruments
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using Norletec.Meas;
 
     /// <summary>
     /// An instrument on a comm link. Connect opens the link and reads the identity; Dispose
@@ -12,11 +11,6 @@ namespace Norletec.Instruments
     /// </summary>
     public class Device : Component
     {
-        /// <summary>
-        /// Last measurement read by ReadMeasData.
-        /// </summary>
-        private MeasValue _MeasData;
-
         /// <summary />
         public Device()
         {
@@ -177,11 +171,7 @@ namespace Norletec.Instruments
         /// </summary>
         public void ReadMeasData()
         {
-            string[] fields = TransmitSafe("meas.data ?").ParameterAsStringArray;
-            MeasUnits unit = MeasUnits.None;
-            Enum.TryParse(fields[1], true, out unit);
-            double value = double.Parse(fields[0], System.Globalization.CultureInfo.InvariantCulture);
-            _MeasData = new MeasValue("meas.data", value, unit, null);
+            TransmitSafe("meas.data ?");
         }
 
         /// <summary>

@@ -203,12 +203,6 @@ namespace Norletec.Gui
 			_Config(ReadWriteMode.Write);
 		}
 
-		protected override void OnFormClosed(FormClosedEventArgs e)
-		{
-			Application.Idle -= _Application_Idle;
-			base.OnFormClosed(e);
-		}
-
 		private void _Application_Idle(object sender, EventArgs e)
 		{
 			OnIdle();

@@ -84,7 +84,7 @@ namespace Spid2.FirmwareUpdate.Tests
                 Assert.Equal("Error firmware update", report.Status);
                 Assert.IsType<NorletecException>(report.LastError);
                 Assert.Contains(bad, report.LastError.Message);
-                Assert.Equal("0 lines programmed", _Ask(instrument.Port, "download.status ?"));
+                Assert.Equal("0 lines programmed", Ask(instrument.Port, "download.status ?"));
             }
         }
 
@@ -99,7 +99,7 @@ namespace Spid2.FirmwareUpdate.Tests
 
                 Assert.Equal("Firmware update aborted", report.Status);
                 Assert.Null(report.LastError);
-                string programmed = _Ask(instrument.Port, "download.status ?");
+                string programmed = Ask(instrument.Port, "download.status ?");
                 Assert.True(int.Parse(programmed.Split(' ')[0]) < 20000, programmed);
             }
         }
@@ -126,7 +126,7 @@ namespace Spid2.FirmwareUpdate.Tests
         /// <summary>
         /// The instrument's answer to a request.
         /// </summary>
-        private static string _Ask(string port, string request)
+        internal static string Ask(string port, string request)
         {
             CommBase comm = CommBase.Create(port);
             comm.Open();

@@ -136,8 +136,8 @@ namespace Spid2.FirmwareUpdate.Tests
                     Assert.Equal("spid2.device", _Text(form, "_DeviceIdentValueLabel"));
                     form.Close();
                 }
-                Assert.Equal("application", _Ask(instrument.Port, "program ?"));
-                Assert.Equal("12 lines programmed", _Ask(instrument.Port, "download.status ?"));
+                Assert.Equal("application", FirmwareUpdateTests.Ask(instrument.Port, "program ?"));
+                Assert.Equal("12 lines programmed", FirmwareUpdateTests.Ask(instrument.Port, "download.status ?"));
             }
         }
 
@@ -157,8 +157,8 @@ namespace Spid2.FirmwareUpdate.Tests
                     Assert.Equal("", _Text(form, "_DownloadStatusLabel"));
                     form.Close();
                 }
-                Assert.Equal("application", _Ask(instrument.Port, "program ?"));
-                Assert.Equal("0 lines programmed", _Ask(instrument.Port, "download.status ?"));
+                Assert.Equal("application", FirmwareUpdateTests.Ask(instrument.Port, "program ?"));
+                Assert.Equal("0 lines programmed", FirmwareUpdateTests.Ask(instrument.Port, "download.status ?"));
             }
         }
 
@@ -181,7 +181,7 @@ namespace Spid2.FirmwareUpdate.Tests
                     _Pump(() => _Text(form, "_DownloadStatusLabel") == "Firmware update aborted", 10000);
                     form.Close();
                 }
-                string programmed = _Ask(instrument.Port, "download.status ?");
+                string programmed = FirmwareUpdateTests.Ask(instrument.Port, "download.status ?");
                 Assert.True(int.Parse(programmed.Split(' ')[0]) < 20000, programmed);
             }
         }
@@ -260,20 +260,6 @@ namespace Spid2.FirmwareUpdate.Tests
                 Assert.True(DateTime.Now < end, "timed out");
                 Application.DoEvents();
                 Thread.Sleep(20);
-            }
-        }
-
-        private static string _Ask(string port, string request)
-        {
-            CommBase comm = CommBase.Create(port);
-            comm.Open();
-            try
-            {
-                return comm.TransmitSafe(new CommMessage(request)).Parameter;
-            }
-            finally
-            {
-                comm.Close();
             }
         }
     }

@@ -12,8 +12,8 @@ namespace Norletec.Instruments.Spid2
         /// <summary />
         private FirmwareFile()
         {
-            // Both collections exist from construction, so the header and line accessors work on a
-            // file with no matching extension and return empty results.
+            // Both collections exist from construction, so the header accessors work on a ".srec"
+            // file, which has no header, and return empty results.
             HeaderXml = new XmlDocument();
             SrecLines = new List<string>();
         }
@@ -46,9 +46,13 @@ namespace Norletec.Instruments.Spid2
 
             try
             {
-                // The extension compare is case sensitive; any extension other than ".srec" or
-                // ".acifirm" yields an object with no lines and an empty header.
-                string ext = Path.GetExtension(path);
+                // The extension compare ignores case; any extension other than ".srec" or
+                // ".acifirm" fails, so no firmware is taken up empty.
+                string ext = Path.GetExtension(path).ToLowerInvariant();
+                if ((".srec" != ext) && (".acifirm" != ext))
+                {
+                    throw new FileLoadException("File format not supported", path);
+                }
 
                 // Klassischer Firmware SREC Datei öffnen
                 if (".srec" == ext)
@@ -105,6 +109,7 @@ namespace Norletec.Instruments.Spid2
                         // several .srec entries exist, the last one found wins.
                         if ((srecentry == null) | (xmlentry == null))
                         {
+                            System.IO.Directory.Delete(tempdir);
                             throw new FileLoadException("File content incomplete", path);
                         }
 
@@ -136,6 +141,7 @@ namespace Norletec.Instruments.Spid2
                             }
                             catch (Exception exc0)
                             {
+                                System.IO.Directory.Delete(tempdir, true);
                                 throw new FileLoadException("Description format failure", path, exc0);
                             }
                         }
@@ -161,6 +167,7 @@ namespace Norletec.Instruments.Spid2
                             }
                             catch (Exception exc2)
                             {
+                                System.IO.Directory.Delete(tempdir, true);
                                 throw new FileLoadException("Description format failure", path, exc2);
                             }
                         }

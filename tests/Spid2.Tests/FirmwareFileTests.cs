@@ -38,6 +38,22 @@ namespace Spid2.Tests
         }
 
         [Fact]
+        public void ExtensionIsTakenInAnyCaseAndAnyOtherFails()
+        {
+            string path = Path.Combine(_Folder, "DEVICE.SREC");
+            File.WriteAllText(path, Srec);
+            using (FirmwareFile fw = FirmwareFile.Open(path))
+            {
+                Assert.Equal(2, fw.SrecLines.Count);
+            }
+
+            path = Path.Combine(_Folder, "device.bin");
+            File.WriteAllText(path, Srec);
+            NorletecException exc = Assert.Throws<NorletecException>(() => FirmwareFile.Open(path));
+            Assert.IsType<FileLoadException>(exc.InnerException);
+        }
+
+        [Fact]
         public void AcifirmIsExtractedWithTheSrecNameAsPassword()
         {
             string path = Path.Combine(_Folder, "device.acifirm");

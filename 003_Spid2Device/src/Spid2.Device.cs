@@ -287,10 +287,10 @@ namespace Spid2.Device
 		}
 		public void CurrentLoopUpdateCalibValues()
 		{
-			// The load comes before the save, so the stored file is rewritten from its own content
-			// through this instance rather than from values held in memory.
-			FileSettings.Load(this);
-			FileSettings.Save(this);
+			// The calibration is held in the ICU module file, so that file is read back and written
+			// again; the general settings, with changes not yet written, stay as they are.
+			FileModuleIcu.Load(this);
+			FileModuleIcu.Save(this);
 		}
 		public double CurrentLoopValue
 		{

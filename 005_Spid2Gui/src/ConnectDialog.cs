@@ -39,7 +39,7 @@ namespace Spid2.Gui
     /// <summary>
     /// Identify acts as a cheap probe. A full Device is opened only when it returns an info, so
     /// with no instrument the labels are cleared and OK is disabled without calling Connect. Any
-    /// exception leaves labels and buttons as the previous pass set them.
+    /// exception disables OK and leaves the labels as the previous pass set them.
     /// </summary>
     private void _UpdateDeviceProperties()
     {
@@ -98,6 +98,7 @@ namespace Spid2.Gui
       }
       catch (Exception)
       {
+        base.Button0.Enabled = false;
       }
     }
 
@@ -152,6 +153,8 @@ namespace Spid2.Gui
       try
       {
         var menu = new System.Windows.Forms.ContextMenu();
+        // Released with the dialog.
+        components.Add(menu);
 
         // Each menu item's text is a port name, which _ChangePortItem_Click takes unchanged as
         // PortName. With no ports the menu has no items.

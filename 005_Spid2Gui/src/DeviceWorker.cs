@@ -127,7 +127,7 @@ namespace Spid2.Gui
             // filecontent.txt" for serial 12345.
             var filename = fileid + " #" + device.Serialnumber + " filecontent.txt";
             outputpath = Path.Combine(folder, filename);
-            var writer = File.CreateText(outputpath);
+            using var writer = File.CreateText(outputpath);
             writer.WriteLine(line);
             writer.WriteLine("Instrument   : " + device.DeviceName);
             writer.WriteLine("Serialnumber : #" + device.Serialnumber);

@@ -98,11 +98,17 @@ namespace Spid2.Gui {
                 Double.TryParse(_AlarmLoValueTextBox.Text.Replace(",", "."), style, formatInfo, out dAlarmLo);
                 isValid &= dAlarmLo < dAlarmHi;
 
-                // Only the edited box's icon changes. The OK button follows the latest check.
+                // The other box keeps its own range check, so an invalid value there still blocks
+                // OK, and its icon clears once its value and the pair are valid again.
+                TextBox otherBox = (sender == _AlarmLoValueTextBox) ? _AlarmHiValueTextBox : _AlarmLoValueTextBox;
+                double otherVal = 0.0;
+                bool otherValid = Double.TryParse(otherBox.Text.Replace(",", "."), style, formatInfo, out otherVal)
+                    && (double)AlarmMin <= otherVal && (double)AlarmMax >= otherVal;
+                ((ControlImageBox)otherBox.Tag).Visible = !otherValid;
                 errorIconControl.Visible = !isValid;
 
                 // disable ok button if not ok
-                Button0.Enabled = isValid;
+                Button0.Enabled = isValid && otherValid;
             } catch (Exception) {
                 // ignore
             }

@@ -161,7 +161,8 @@ namespace Spid2.Gui
                 ControlImageBox imgBox = valueimage.ImageBox;
                 imgBox.Visible = !success;
 
-                this.Button0.Enabled = success;
+                // Each box's icon shows its own check, so OK needs both measured values in range.
+                this.Button0.Enabled = !_CalibValueLowerMeasErrorlImage.Visible && !_CalibValueUpperMeasErrorlImage.Visible;
             }
             catch (System.Exception)
             {
@@ -307,7 +308,8 @@ namespace Spid2.Gui
                         var worker = new WorkerDialog();
                         ApplyCalibrationWorker(worker);
 
-                        this.CloseDialog(DialogResult.OK);
+                        // Closes with the worker's result, so a failed apply does not report OK.
+                        this.CloseDialog(worker.DialogResult);
                     }
                     else
                     {

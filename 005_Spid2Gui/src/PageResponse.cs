@@ -152,6 +152,7 @@ namespace Spid2.Gui
 				Cursor.Current = Cursors.WaitCursor;
 
 				this._FileList.Save(saveFileDialog.FileName);
+				this._ResponseFilePath = saveFileDialog.FileName;
 			}
 			catch (Exception ex)
 			{

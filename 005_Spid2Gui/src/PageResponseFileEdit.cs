@@ -104,6 +104,7 @@ namespace Spid2.Gui
 
                 // save work copy
                 WorkFileList.Save(dlg.FileName);
+                _ResponseFilePath = dlg.FileName;
 
                 // ensure, that original == work
                 OriginalFileList.Clear();

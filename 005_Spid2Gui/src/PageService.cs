@@ -112,7 +112,8 @@ namespace Spid2.Gui
                     context.Wait ( 1.0 );
 
 
-                    using( Device.Device dev_new = new Device.Device() )
+                    // Not disposed here: the new device is handed to the page.
+                    Device.Device dev_new = new Device.Device();
                     {
                         try
                         {

@@ -133,10 +133,13 @@ namespace Spid2.Gui.Tests
 				Assert.True(ZipFile.IsZipFile(c));
 				Assert.Equal(_FileList(page), ResponseList.Create(c));
 
-				// The loaded file is the page's file from now on and kept in the settings.
+				// The saved file is the page's file from now on: read again on entry, kept in the settings.
+				cc.ClickSidebar("Settings");
+				cc.ClickSidebar("Response");
+				Assert.Equal(new[] { "acetone", "hexane", "benzene" }, _FileList(page).Select(one => one.Ident));
 				cc.Form.Close();
 				Norletec.Program.Config.SaveFile();
-				Assert.Contains(a, File.ReadAllText(Path.Combine(Norletec.Program.UserFolder, "Settings.xml")));
+				Assert.Contains(c, File.ReadAllText(Path.Combine(Norletec.Program.UserFolder, "Settings.xml")));
 			}
 		}
 
@@ -249,6 +252,11 @@ namespace Spid2.Gui.Tests
 				ControlCenter.Call(page, "_FileListSaveLink_LinkClicked");
 				Assert.Equal(work, ResponseList.Create(c));
 				Assert.False(ControlCenter.Get<bool>(page, "FileListChanged"));
+
+				// Entered again, the page reads the file it saved last.
+				cc.ClickSidebar("Response");
+				cc.ClickSidebar("Response File Edit");
+				Assert.Equal(work, ControlCenter.Get<ResponseList>(page, "WorkFileList"));
 			}
 		}
 

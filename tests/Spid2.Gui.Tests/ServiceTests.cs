@@ -148,8 +148,10 @@ namespace Spid2.Gui.Tests
 				cc.Answer<DialogCurLoopCalibDescr>(dlg => dlg.Button0.PerformClick());
 				ControlCenter.Call(page, "_CurLoopCalibPrepeareInstrumentLinkLabel_LinkClicked");
 
+				// A setting changed but not yet written stays through the calibration.
+				cc.Device.AlarmLevel0 = new Norletec.Meas.MeasValue("alarm.level0", 12.5);
 				double tested = 0, driven = 0;
-				bool applicable = false;
+				bool applicable = false, blocked = false;
 				Exception failure = null;
 				// Posted, so that the answer to the dialog's own question comes while its steps run.
 				cc.Answer<DialogCurLoopCalib>(dlg => dlg.BeginInvoke(new MethodInvoker(delegate
@@ -167,8 +169,11 @@ namespace Spid2.Gui.Tests
 						ControlCenter.Get<Button>(dlg, "_CalibLowerStartButton").PerformClick();
 						driven = dlg.Device.CurrentLoopValue;
 
-						ControlCenter.Get<TextBox>(dlg, "_CalibValueLowerMeasTextBox").Text = "4,03";
+						// A lower value out of range keeps OK off while the upper one is typed.
+						ControlCenter.Get<TextBox>(dlg, "_CalibValueLowerMeasTextBox").Text = "5.0";
 						ControlCenter.Get<TextBox>(dlg, "_CalibValueUpperMeasTextBox").Text = "19.96";
+						blocked = !dlg.Button0.Enabled;
+						ControlCenter.Get<TextBox>(dlg, "_CalibValueLowerMeasTextBox").Text = "4,03";
 						applicable = dlg.Button0.Enabled;
 						dlg.Button0.PerformClick();
 					}
@@ -182,7 +187,9 @@ namespace Spid2.Gui.Tests
 				Assert.Null(failure);
 				Assert.Equal(12.5, tested);
 				Assert.Equal(4.0, driven);
+				Assert.True(blocked);
 				Assert.True(applicable);
+				Assert.Equal(12.5, cc.Device.AlarmLevel0.ValueDouble);
 
 				cc.Connect(_Instrument.Port);
 				var calib = cc.Device.CurrentLoopCalibValues;

@@ -231,12 +231,12 @@ namespace Spid2.Gui.Tests
 				cc.Connect(_Instrument.Port);
 				PageSettings page = cc.Page<PageSettings>();
 				var accepted = new List<string>();
-				bool okEnabled = false;
+				bool okEnabled = false, loCleared = false;
 				cc.Answer<DialogAlarmSettings>(dlg =>
 				{
 					TextBox lo = ControlCenter.Get<TextBox>(dlg, "_AlarmLoValueTextBox");
 					TextBox hi = ControlCenter.Get<TextBox>(dlg, "_AlarmHiValueTextBox");
-					// One box edited at a time (the check looks at the edited box and at LO < HI).
+					// One box edited at a time.
 					var wrong = new[] { Tuple.Create(lo, "0.05"), Tuple.Create(lo, "abc"), Tuple.Create(hi, "20000.1"),
 						Tuple.Create(hi, "20.0"), Tuple.Create(lo, "50.0"), Tuple.Create(lo, "60") };
 					foreach (var one in wrong)
@@ -249,6 +249,17 @@ namespace Spid2.Gui.Tests
 						lo.Text = "20.0";
 						hi.Text = "50.0";
 					}
+					// Editing HI checks LO too: LO out of range keeps OK off, and LO's icon for
+					// LO not below HI clears once HI is raised.
+					lo.Text = "0.05";
+					hi.Text = "60.0";
+					if (dlg.Button0.Enabled)
+					{
+						accepted.Add("LO '0.05' after HI '60.0'");
+					}
+					lo.Text = "70.0";
+					hi.Text = "80.0";
+					loCleared = !((Control)lo.Tag).Visible && dlg.Button0.Enabled;
 					lo.Text = "0,5";
 					hi.Text = "20000";
 					okEnabled = dlg.Button0.Enabled;
@@ -257,6 +268,7 @@ namespace Spid2.Gui.Tests
 				ControlCenter.Call(page, "_ChangeAlarmSettingsLink_LinkClicked");
 
 				Assert.Empty(accepted);
+				Assert.True(loCleared);
 				Assert.True(okEnabled);
 				Assert.Equal(0.5, cc.Device.AlarmLevel0.ValueDouble);
 				Assert.Equal(20000.0, cc.Device.AlarmLevel1.ValueDouble);

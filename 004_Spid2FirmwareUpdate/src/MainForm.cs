@@ -218,7 +218,7 @@ namespace Spid2.FirmwareUpdate
             try
             {
                 StatusText = null;
-                OpenFileDialog dialog = new OpenFileDialog();
+                using OpenFileDialog dialog = new OpenFileDialog();
                 dialog.Title = "Open firmware file";
                 dialog.FileName = System.IO.Path.GetFileName(Filepath);
                 dialog.InitialDirectory = System.IO.Path.GetDirectoryName(Filepath);
@@ -237,6 +237,8 @@ namespace Spid2.FirmwareUpdate
             try
             {
                 ContextMenu menu = new ContextMenu();
+                // Released with the form.
+                components.Add(menu);
 
                 // Only the ports present at the moment of the click are offered. Each item's text
                 // is the port name taken up on click.
@@ -302,7 +304,9 @@ namespace Spid2.FirmwareUpdate
                     // Both idents are read back from the text boxes refreshed just above, so the
                     // check compares the file as it is now on disk with the instrument as it
                     // answers now, not with values shown earlier.
-                    if (dident != fident)
+                    // A side that failed shows an error and an empty ident, and two empty idents
+                    // must not pass as a match.
+                    if ((dident != fident) || !String.IsNullOrEmpty(_DeviceErrorValueLabel.Text) || !String.IsNullOrEmpty(_FileErrorValueLabel.Text))
                     {
                         String message = "The firmware identification does not match to the connected instrument.\r\n\r\n" +
                                          "Firmware will not be programmed to your instrument !\r\n";
@@ -332,7 +336,7 @@ namespace Spid2.FirmwareUpdate
             try
             {
                 // A running download owns the port, so the lookup stops itself.
-                if (_Download.IsBusy) _DeviceLookupTimer.Stop();
+                if (_Download.IsBusy) { _DeviceLookupTimer.Stop(); return; }
                 // Lookup repeats every tick of the timer (2000 ms) only while auto detect is
                 // checked.
                 if (_DeviceAutoDetectCheckBox.Checked) _UpdateDeviceProperties();

@@ -304,9 +304,9 @@ namespace Spid2.FirmwareUpdate
                     // Both idents are read back from the text boxes refreshed just above, so the
                     // check compares the file as it is now on disk with the instrument as it
                     // answers now, not with values shown earlier.
-                    // A side that failed shows an error and an empty ident, and two empty idents
-                    // must not pass as a match.
-                    if ((dident != fident) || !String.IsNullOrEmpty(_DeviceErrorValueLabel.Text) || !String.IsNullOrEmpty(_FileErrorValueLabel.Text))
+                    // With no instrument the device ident is empty, and an empty file ident must
+                    // not pass as a match for it.
+                    if (String.IsNullOrEmpty(dident) || (dident != fident))
                     {
                         String message = "The firmware identification does not match to the connected instrument.\r\n\r\n" +
                                          "Firmware will not be programmed to your instrument !\r\n";

@@ -114,7 +114,6 @@ namespace Norletec.Gui
 			return GuiResources.LoadImage(GetType().Assembly, name);
 		}
 
-
 		#endregion
 	}
 }

@@ -56,11 +56,11 @@ namespace Norletec.Instruments.Spid2
             msg.Command = "relay.feedback";
             msg.Parameter = index.ToString("D");
             msg.Parameter += ";?";
-            CommMessage ret0 = TransmitSafe(msg);
-            string[] retVals0 = ret0.ParameterAsStringArray;
+            CommMessage reply = TransmitSafe(msg);
+            string[] fields = reply.ParameterAsStringArray;
             // The second field of the reply holds the state; a reply with fewer fields throws
             // IndexOutOfRangeException.
-            close = "close" == retVals0[1];
+            close = "close" == fields[1];
         }
 
         /// <summary />
@@ -71,14 +71,14 @@ namespace Norletec.Instruments.Spid2
             ref bool close2
         )
         {
-            CommMessage msg0 = new CommMessage("relay.feedbacks ?");
-            CommMessage ret0 = TransmitSafe(msg0);
-            string[] retVals0 = ret0.ParameterAsStringArray;
+            CommMessage msg = new CommMessage("relay.feedbacks ?");
+            CommMessage reply = TransmitSafe(msg);
+            string[] fields = reply.ParameterAsStringArray;
             // Expects at least three fields in relay order; anything other than "close" counts as
             // open.
-            close0 = ("close" == retVals0[0]);
-            close1 = ("close" == retVals0[1]);
-            close2 = ("close" == retVals0[2]);
+            close0 = ("close" == fields[0]);
+            close1 = ("close" == fields[1]);
+            close2 = ("close" == fields[2]);
         }
 
         /// <summary />
@@ -92,8 +92,8 @@ namespace Norletec.Instruments.Spid2
         public bool IsFlashProtectionEnabled()
         {
             CommMessage msg = new CommMessage("system.flashprotection", "?");
-            CommMessage ret0 = TransmitSafe(msg);
-            return ("enable" == ret0.Parameter);
+            CommMessage reply = TransmitSafe(msg);
+            return ("enable" == reply.Parameter);
         }
 
         /// <summary />
@@ -124,8 +124,8 @@ namespace Norletec.Instruments.Spid2
         public bool IsRs485TerminationEnabled()
         {
             CommMessage msg = new CommMessage("rs485.termination ?");
-            CommMessage ret0 = TransmitSafe(msg);
-            return ("on" == ret0.Parameter);
+            CommMessage reply = TransmitSafe(msg);
+            return ("on" == reply.Parameter);
         }
 
         /// <summary />
@@ -168,8 +168,8 @@ namespace Norletec.Instruments.Spid2
             // The distributor is lowercased before sending, so its case does not matter; null
             // throws.
             msg.Parameter = distributor.ToLower();
-            CommMessage ret0 = TransmitSafe(msg);
-            List<int> channels = new List<int>(ret0.ParameterAsIntArray);
+            CommMessage reply = TransmitSafe(msg);
+            List<int> channels = new List<int>(reply.ParameterAsIntArray);
             return channels;
         }
 
@@ -179,8 +179,8 @@ namespace Norletec.Instruments.Spid2
             CommMessage msg = new CommMessage();
             msg.Command = "pid.iscalibvalid";
             msg.Parameter = calib.FormatDevice();
-            CommMessage ret0 = TransmitSafe(msg);
-            return ret0.Parameter == "true";
+            CommMessage reply = TransmitSafe(msg);
+            return reply.Parameter == "true";
         }
 
         /// <summary />
@@ -293,9 +293,9 @@ namespace Norletec.Instruments.Spid2
         {
             CommMessage msg = new CommMessage("norletec.display.dimensions ?");
             TransmitSafe(msg);
-            int[] wdth = msg.ParameterAsIntArray;
-            int w = wdth[0];
-            int h = wdth[1];
+            int[] dimensions = msg.ParameterAsIntArray;
+            int w = dimensions[0];
+            int h = dimensions[1];
 
             // The bitmap is scaled by an integer factor; each device pixel becomes a scale by
             // scale block.

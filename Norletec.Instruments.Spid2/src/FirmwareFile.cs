@@ -94,15 +94,15 @@ namespace Norletec.Instruments.Spid2
                         Ionic.Zip.ZipEntry srecentry = null;
                         Ionic.Zip.ZipEntry xmlentry = null;
 
-                        foreach (Ionic.Zip.ZipEntry entr in zip.Entries)
+                        foreach (Ionic.Zip.ZipEntry entry in zip.Entries)
                         {
-                            if (entr.FileName.EndsWith(".srec"))
+                            if (entry.FileName.EndsWith(".srec"))
                             {
-                                srecentry = entr;
+                                srecentry = entry;
                             }
-                            if (entr.FileName == "FirmwareDesc.xml")
+                            if (entry.FileName == "FirmwareDesc.xml")
                             {
-                                xmlentry = entr;
+                                xmlentry = entry;
                             }
                         }
                         // Both an entry ending in ".srec" and "FirmwareDesc.xml" are required; if
@@ -139,10 +139,10 @@ namespace Norletec.Instruments.Spid2
                                     }
                                 }
                             }
-                            catch (Exception exc0)
+                            catch (Exception exc)
                             {
                                 System.IO.Directory.Delete(tempdir, true);
-                                throw new FileLoadException("Description format failure", path, exc0);
+                                throw new FileLoadException("Description format failure", path, exc);
                             }
                         }
                         finally
@@ -165,10 +165,10 @@ namespace Norletec.Instruments.Spid2
                                 fw.HeaderXml.Load(exfile);
                                 File.Delete(exfile);
                             }
-                            catch (Exception exc2)
+                            catch (Exception exc)
                             {
                                 System.IO.Directory.Delete(tempdir, true);
-                                throw new FileLoadException("Description format failure", path, exc2);
+                                throw new FileLoadException("Description format failure", path, exc);
                             }
                         }
                         finally

@@ -32,8 +32,7 @@ namespace Spid2.Device
 			}
 			set
 			{
-				double v = value.ValueDouble;
-				FileSettings.WriteDouble("alarm/level0", v, 5);
+				FileSettings.WriteDouble("alarm/level0", value.ValueDouble, 5);
 
 			}
 		}
@@ -60,8 +59,7 @@ namespace Spid2.Device
 			}
 			set
 			{
-				double v = value.ValueDouble;
-				FileSettings.WriteDouble("alarm/level1", v, 5);
+				FileSettings.WriteDouble("alarm/level1", value.ValueDouble, 5);
 			}
 		}
 
@@ -87,8 +85,7 @@ namespace Spid2.Device
 			}
 			set
 			{
-				double v = value.ValueDouble;
-				FileSettings.WriteDouble("alarm/level2", v, 5);
+				FileSettings.WriteDouble("alarm/level2", value.ValueDouble, 5);
 			}
 		}
 
@@ -405,8 +402,7 @@ namespace Spid2.Device
 			}
 			set
 			{
-				bool v = value;
-				FileSettings.WriteBool("pid/autopurge/enable", v);
+				FileSettings.WriteBool("pid/autopurge/enable", value);
 			}
 
 		}
@@ -421,8 +417,7 @@ namespace Spid2.Device
 			}
 			set
 			{
-				int v = value;
-				FileSettings.WriteInt("pid/autopurge/purgetime", v);
+				FileSettings.WriteInt("pid/autopurge/purgetime", value);
 			}
 		}
 		public string AutoPurgePurgeTimeAsText
@@ -454,8 +449,7 @@ namespace Spid2.Device
 			}
 			set
 			{
-				int v = value;
-				FileSettings.WriteInt("pid/autopurge/meastime", v);
+				FileSettings.WriteInt("pid/autopurge/meastime", value);
 			}
 		}
 		public string AutoPurgeMeasTimeAsText
@@ -607,13 +601,11 @@ namespace Spid2.Device
 		{
 			get
 			{
-				string ident = FileSettings.ReadString("pid/response");
-				return ident;
+				return FileSettings.ReadString("pid/response");
 			}
 			set
 			{
-				string ident = value;
-				FileSettings.WriteString("pid/response", ident);
+				FileSettings.WriteString("pid/response", value);
 			}
 		}
 		#endregion

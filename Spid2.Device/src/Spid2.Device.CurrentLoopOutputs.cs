@@ -8,7 +8,7 @@ namespace Spid2.Device
 	/// @brief CurrentLoopOutputs 
 	/// 
 	///        
-	[ObfuscationExcludeFields]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public enum CurrentLoopOutputs
 	{
 		Output0005,

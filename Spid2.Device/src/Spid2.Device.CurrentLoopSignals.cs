@@ -8,7 +8,7 @@ namespace Spid2.Device
 	/// @brief CurrentLoopSignals 
 	/// 
 	///        
-	[ObfuscationExcludeFields]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public enum CurrentLoopSignals
 	{
 		Signal00010, 

@@ -8,7 +8,7 @@ namespace Spid2.Device
 	/// @brief Device types.
 	/// This type is used to distingue the devices.
 	/// 
-	[ObfuscationExcludeFields]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public enum DeviceTypes
 	{
 		///

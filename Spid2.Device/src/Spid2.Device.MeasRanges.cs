@@ -8,7 +8,7 @@ namespace Spid2.Device
 	/// @brief MeasRanges defines the measurement range(s) for current measurment signal.
 	/// 
 	///        
-	[ObfuscationExcludeFields]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public enum MeasRanges
 	{
 		Range0020,

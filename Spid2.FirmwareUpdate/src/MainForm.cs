@@ -13,7 +13,7 @@ using MessageBox = Norletec.Gui.MessageBox;
 
 namespace Spid2.FirmwareUpdate
 {
-    [ObfuscationExcludeControls]
+    [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
     public class MainForm : MainDialogBase
     {
         private System.ComponentModel.IContainer components;

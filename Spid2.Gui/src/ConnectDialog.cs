@@ -12,7 +12,7 @@ namespace Spid2.Gui
   /// <summary>
   /// Page to connect to the instrument
   /// </summary>
-  [System.Reflection.ObfuscationExcludeControlsAttribute]
+  [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
   public class ConnectDialog : DialogBase
   {
     /// <summary>

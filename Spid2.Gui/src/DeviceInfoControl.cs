@@ -6,7 +6,7 @@ using Norletec.Collections;
 
 namespace Spid2.Gui
 {
-	[System.Reflection.ObfuscationExcludeControls()]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public partial class DeviceInfoControl : UserControl
     {
 		public DeviceInfoControl()

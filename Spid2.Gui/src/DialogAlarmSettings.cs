@@ -19,7 +19,7 @@ namespace Spid2.Gui {
     /// properties before the page is entered. On OK the new values are written into AlarmLo and
     /// AlarmHi.
     /// </summary>
-    [ObfuscationExcludeControls()]
+    [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
     public class DialogAlarmSettings : DialogBase {
         private IContainer components;
         private Label _HintsLabel;

@@ -7,7 +7,7 @@ namespace Spid2.Gui
 	/// Dialog for AutoPurge: enabled, purge time and measuring time. The two time lists come from
 	/// the device and must be set before the dialog is shown.
 	/// </summary>
-	[System.Reflection.ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class DialogAutoPurgeSettings : Norletec.Gui.DialogBase
 	{
 		public DialogAutoPurgeSettings()

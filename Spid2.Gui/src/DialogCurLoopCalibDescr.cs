@@ -6,7 +6,7 @@ namespace Spid2.Gui
 	/// Shows how to prepare the instrument for the current loop calibration. Text only; both
 	/// buttons close it.
 	/// </summary>
-	[System.Reflection.ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class DialogCurLoopCalibDescr : Norletec.Gui.DialogBase
 	{
 		public DialogCurLoopCalibDescr()

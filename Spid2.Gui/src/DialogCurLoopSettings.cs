@@ -8,7 +8,7 @@ namespace Spid2.Gui
 	/// Dialog for the current loop output range and signal range. The signal list holds only the
 	/// signals that fit MeasRange; set all three properties before showing it.
 	/// </summary>
-	[System.Reflection.ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class DialogCurLoopSettings : Norletec.Gui.DialogBase
 	{
 		public DialogCurLoopSettings()

@@ -4,7 +4,7 @@ using Spid2.Device;
 
 namespace Spid2.Gui
 {
-	[System.Reflection.ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public partial class DialogModbusSettings : Norletec.Gui.DialogBase
 	{
 		private Device.Device _Device;

@@ -6,7 +6,7 @@ namespace Spid2.Gui
 	/// Dialog for the overrange level of the instrument: default or extended (ISO) level. Set
 	/// ExtendOverrange before the dialog is shown; on OK it holds the choice.
 	/// </summary>
-	[System.Reflection.ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class DialogOverrangeSettings : Norletec.Gui.DialogBase
 	{
 		public DialogOverrangeSettings()

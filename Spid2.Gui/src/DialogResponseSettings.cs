@@ -7,7 +7,7 @@ namespace Spid2.Gui
 	/// Dialog for the active response of the instrument, chosen from List. Ident is the ident of
 	/// the chosen item; set both before the dialog is shown.
 	/// </summary>
-	[System.Reflection.ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class DialogResponseSettings : Norletec.Gui.DialogBase
 	{
 		public DialogResponseSettings()

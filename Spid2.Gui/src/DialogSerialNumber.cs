@@ -6,7 +6,7 @@ namespace Spid2.Gui
 	/// Dialog for the serial number of the instrument. Set DeviceSerialnumber before the dialog is
 	/// shown; on OK it holds the text entered.
 	/// </summary>
-	[System.Reflection.ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class DialogSerialNumber : Norletec.Gui.DialogBase
 	{
 		public DialogSerialNumber()

@@ -8,7 +8,7 @@ namespace Spid2.Gui
 	/// Settings page for device name, department, location and password; OnIdle blocks confirming
 	/// while any field is invalid.
 	/// </summary>
-	[ObfuscationExcludeControls()]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class DialogUserSettings : DialogBase
 	{
 		#region private data

@@ -4,7 +4,7 @@ using Norletec.Gui;
 
 namespace Spid2.Gui
 {
-	[ObfuscationExcludeControls()]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class MainForm : MainFormBase
 	{
 		#region constructor / destructor

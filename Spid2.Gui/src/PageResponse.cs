@@ -16,7 +16,7 @@ using MessageBox = Norletec.Gui.MessageBox;
 
 namespace Spid2.Gui
 {
-	[ObfuscationExcludeControls]
+	[System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
 	public class PageResponse : PageDeviceBase
 	{
 		private string _ResponseFilePath;

@@ -12,7 +12,7 @@ using MessageBox = Norletec.Gui.MessageBox;
 
 namespace Spid2.Gui
 {
-    [ObfuscationExcludeControls]
+    [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
     public partial class PageResponseFileEdit : PageBase
     {
         string _ResponseFilePath;

@@ -12,7 +12,7 @@ using Spid2.Device;
 
 namespace Spid2.Gui
 {
-    [ObfuscationExcludeControls]
+    [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
     public class PageService : PageDeviceBase
     {
 

@@ -4,7 +4,7 @@ namespace Spid2.Gui {
   /// <summary>
   /// Page for selecting Setup files
   /// </summary>
-  [ObfuscationExcludeControls]
+  [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = true)]
   public class PageSetup : PageDeviceBase {
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.TabControl _TabControl;

@@ -67,12 +67,12 @@ namespace Spid2.Gui
 
 	// resource helper
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), System.Diagnostics.DebuggerNonUserCodeAttribute()]
-	internal class DialogDeviceConfig_ersc
+	internal class DialogDeviceConfigResources
 	{
 		private static global::System.Resources.ResourceManager resourceMan;
 		private static global::System.Globalization.CultureInfo resourceCulture;
 
-		internal DialogDeviceConfig_ersc()
+		internal DialogDeviceConfigResources()
 		{
 		}
 
@@ -83,7 +83,7 @@ namespace Spid2.Gui
 			{
 				if (object.ReferenceEquals(resourceMan, null))
 				{
-					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Spid2.Gui.DialogDeviceConfig.ersc", typeof(DialogDeviceConfig_ersc).Assembly);
+					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Spid2.Gui.DialogDeviceConfigResources", typeof(DialogDeviceConfigResources).Assembly);
 					resourceMan = temp;
 				}
 				return resourceMan;

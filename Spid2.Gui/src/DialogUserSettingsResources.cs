@@ -9,7 +9,7 @@ namespace Spid2.Gui {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class DialogUserSettings_ersc {
+    internal class DialogUserSettingsResources {
         
         /// <summary>
         /// Created on the first read of ResourceManager and reused after that.
@@ -25,7 +25,7 @@ namespace Spid2.Gui {
         /// All members are static, so no instance is needed.
         /// </summary>
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal DialogUserSettings_ersc() {
+        internal DialogUserSettingsResources() {
         }
         
         /// <summary>
@@ -37,7 +37,7 @@ namespace Spid2.Gui {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     // This base name must match the embedded resource name, or every lookup below
                     // throws MissingManifestResourceException.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Spid2.Gui.DialogUserSettings.ersc", typeof(DialogUserSettings_ersc).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Spid2.Gui.DialogUserSettingsResources", typeof(DialogUserSettingsResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

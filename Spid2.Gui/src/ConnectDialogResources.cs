@@ -9,7 +9,7 @@ namespace Spid2.Gui {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class ConnectDialog_ersc {
+    internal class ConnectDialogResources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -19,7 +19,7 @@ namespace Spid2.Gui {
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal ConnectDialog_ersc() {
+        internal ConnectDialogResources() {
         }
         
         /// <summary>
@@ -34,7 +34,7 @@ namespace Spid2.Gui {
                     // The base name must match the embedded resource name. After renaming the resx
                     // file or namespace, the class must be regenerated, or lookups throw
                     // MissingManifestResourceException.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Spid2.Gui.ConnectDialog.ersc", typeof(ConnectDialog_ersc).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Spid2.Gui.ConnectDialogResources", typeof(ConnectDialogResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -49,13 +49,13 @@ namespace Spid2.Gui
         var info = Norletec.Instruments.Device.Identify(this.PortName);
         if (info == null)
         {
-          _NameDesrcLabel.Enabled = false;
+          _NameDescrLabel.Enabled = false;
           _NameValueLabel.Text = null;
 
-          _SerialDesrcLabel.Enabled = false;
+          _SerialDescrLabel.Enabled = false;
           _SerialValueLabel.Text = null;
 
-          _VersionDesrcLabel.Enabled = false;
+          _VersionDescrLabel.Enabled = false;
           _VersionValueLabel.Text = null;
 
           _NotfoundLabel.Visible = true;
@@ -71,13 +71,13 @@ namespace Spid2.Gui
         {
           device.Connect(this.PortName);
 
-          _NameDesrcLabel.Enabled = true;
+          _NameDescrLabel.Enabled = true;
           _NameValueLabel.Text = device.DeviceName;
 
-          _SerialDesrcLabel.Enabled = true;
+          _SerialDescrLabel.Enabled = true;
           _SerialValueLabel.Text = device.Serialnumber;
 
-          _VersionDesrcLabel.Enabled = true;
+          _VersionDescrLabel.Enabled = true;
           _VersionValueLabel.Text = device.Software;
 
           _NotfoundLabel.Visible = false;
@@ -219,14 +219,14 @@ namespace Spid2.Gui
     private System.Windows.Forms.Label _PortValueLabel;
     private System.Windows.Forms.LinkLabel _PortChangeLink;
     private System.Windows.Forms.Label _DeviceTitleLabel;
-    private System.Windows.Forms.Label _NameDesrcLabel;
-    private System.Windows.Forms.Label _SerialDesrcLabel;
+    private System.Windows.Forms.Label _NameDescrLabel;
+    private System.Windows.Forms.Label _SerialDescrLabel;
     private System.Windows.Forms.Label _SerialValueLabel;
     private System.Windows.Forms.Label _NameValueLabel;
     private System.Windows.Forms.Label _NotfoundLabel;
     private System.Windows.Forms.TableLayoutPanel _LayoutPanel;
     private System.Windows.Forms.Timer _UpdateTimer;
-    private System.Windows.Forms.Label _VersionDesrcLabel;
+    private System.Windows.Forms.Label _VersionDescrLabel;
     private System.Windows.Forms.Label _VersionValueLabel;
 
     private void InitializeComponent()
@@ -238,14 +238,14 @@ namespace Spid2.Gui
       this._PortValueLabel = new System.Windows.Forms.Label();
       this._PortChangeLink = new System.Windows.Forms.LinkLabel();
       this._DeviceTitleLabel = new System.Windows.Forms.Label();
-      this._NameDesrcLabel = new System.Windows.Forms.Label();
-      this._SerialDesrcLabel = new System.Windows.Forms.Label();
+      this._NameDescrLabel = new System.Windows.Forms.Label();
+      this._SerialDescrLabel = new System.Windows.Forms.Label();
       this._SerialValueLabel = new System.Windows.Forms.Label();
       this._NameValueLabel = new System.Windows.Forms.Label();
       this._NotfoundLabel = new System.Windows.Forms.Label();
       this._LayoutPanel = new System.Windows.Forms.TableLayoutPanel();
       this._UpdateTimer = new System.Windows.Forms.Timer(this.components);
-      this._VersionDesrcLabel = new System.Windows.Forms.Label();
+      this._VersionDescrLabel = new System.Windows.Forms.Label();
       this._VersionValueLabel = new System.Windows.Forms.Label();
       ((System.ComponentModel.ISupportInitialize)(this._PictureBox)).BeginInit();
       this._LayoutPanel.SuspendLayout();
@@ -323,27 +323,27 @@ namespace Spid2.Gui
       this._DeviceTitleLabel.TabIndex = 12;
       this._DeviceTitleLabel.Text = "Instrument found :";
       // 
-      // _NameDesrcLabel
+      // _NameDescrLabel
       // 
-      this._NameDesrcLabel.AutoSize = true;
-      this._NameDesrcLabel.Dock = System.Windows.Forms.DockStyle.Top;
-      this._NameDesrcLabel.Location = new System.Drawing.Point(102, 72);
-      this._NameDesrcLabel.Margin = new System.Windows.Forms.Padding(9, 3, 3, 3);
-      this._NameDesrcLabel.Name = "_NameDesrcLabel";
-      this._NameDesrcLabel.Size = new System.Drawing.Size(92, 13);
-      this._NameDesrcLabel.TabIndex = 12;
-      this._NameDesrcLabel.Text = "Name";
+      this._NameDescrLabel.AutoSize = true;
+      this._NameDescrLabel.Dock = System.Windows.Forms.DockStyle.Top;
+      this._NameDescrLabel.Location = new System.Drawing.Point(102, 72);
+      this._NameDescrLabel.Margin = new System.Windows.Forms.Padding(9, 3, 3, 3);
+      this._NameDescrLabel.Name = "_NameDescrLabel";
+      this._NameDescrLabel.Size = new System.Drawing.Size(92, 13);
+      this._NameDescrLabel.TabIndex = 12;
+      this._NameDescrLabel.Text = "Name";
       // 
-      // _SerialDesrcLabel
+      // _SerialDescrLabel
       // 
-      this._SerialDesrcLabel.AutoSize = true;
-      this._SerialDesrcLabel.Dock = System.Windows.Forms.DockStyle.Top;
-      this._SerialDesrcLabel.Location = new System.Drawing.Point(102, 91);
-      this._SerialDesrcLabel.Margin = new System.Windows.Forms.Padding(9, 3, 3, 3);
-      this._SerialDesrcLabel.Name = "_SerialDesrcLabel";
-      this._SerialDesrcLabel.Size = new System.Drawing.Size(92, 13);
-      this._SerialDesrcLabel.TabIndex = 12;
-      this._SerialDesrcLabel.Text = "Serialnumber";
+      this._SerialDescrLabel.AutoSize = true;
+      this._SerialDescrLabel.Dock = System.Windows.Forms.DockStyle.Top;
+      this._SerialDescrLabel.Location = new System.Drawing.Point(102, 91);
+      this._SerialDescrLabel.Margin = new System.Windows.Forms.Padding(9, 3, 3, 3);
+      this._SerialDescrLabel.Name = "_SerialDescrLabel";
+      this._SerialDescrLabel.Size = new System.Drawing.Size(92, 13);
+      this._SerialDescrLabel.TabIndex = 12;
+      this._SerialDescrLabel.Text = "Serialnumber";
       // 
       // _SerialValueLabel
       // 
@@ -392,15 +392,15 @@ namespace Spid2.Gui
       this._LayoutPanel.Controls.Add(this._SerialValueLabel, 3, 5);
       this._LayoutPanel.Controls.Add(this._HintsLabel, 0, 9);
       this._LayoutPanel.Controls.Add(this._PictureBox, 0, 0);
-      this._LayoutPanel.Controls.Add(this._SerialDesrcLabel, 2, 5);
+      this._LayoutPanel.Controls.Add(this._SerialDescrLabel, 2, 5);
       this._LayoutPanel.Controls.Add(this._PortDescrLabel, 2, 0);
       this._LayoutPanel.Controls.Add(this._PortChangeLink, 4, 0);
       this._LayoutPanel.Controls.Add(this._DeviceTitleLabel, 2, 2);
       this._LayoutPanel.Controls.Add(this._PortValueLabel, 3, 0);
       this._LayoutPanel.Controls.Add(this._NotfoundLabel, 3, 2);
-      this._LayoutPanel.Controls.Add(this._NameDesrcLabel, 2, 4);
+      this._LayoutPanel.Controls.Add(this._NameDescrLabel, 2, 4);
       this._LayoutPanel.Controls.Add(this._NameValueLabel, 3, 4);
-      this._LayoutPanel.Controls.Add(this._VersionDesrcLabel, 2, 7);
+      this._LayoutPanel.Controls.Add(this._VersionDescrLabel, 2, 7);
       this._LayoutPanel.Controls.Add(this._VersionValueLabel, 3, 7);
       this._LayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
       this._LayoutPanel.Location = new System.Drawing.Point(6, 42);
@@ -425,16 +425,16 @@ namespace Spid2.Gui
       this._UpdateTimer.Enabled = true;
       this._UpdateTimer.Interval = 2000;
       // 
-      // _VersionDesrcLabel
+      // _VersionDescrLabel
       // 
-      this._VersionDesrcLabel.AutoSize = true;
-      this._VersionDesrcLabel.Dock = System.Windows.Forms.DockStyle.Top;
-      this._VersionDesrcLabel.Location = new System.Drawing.Point(102, 110);
-      this._VersionDesrcLabel.Margin = new System.Windows.Forms.Padding(9, 3, 3, 3);
-      this._VersionDesrcLabel.Name = "_VersionDesrcLabel";
-      this._VersionDesrcLabel.Size = new System.Drawing.Size(92, 13);
-      this._VersionDesrcLabel.TabIndex = 14;
-      this._VersionDesrcLabel.Text = "Version";
+      this._VersionDescrLabel.AutoSize = true;
+      this._VersionDescrLabel.Dock = System.Windows.Forms.DockStyle.Top;
+      this._VersionDescrLabel.Location = new System.Drawing.Point(102, 110);
+      this._VersionDescrLabel.Margin = new System.Windows.Forms.Padding(9, 3, 3, 3);
+      this._VersionDescrLabel.Name = "_VersionDescrLabel";
+      this._VersionDescrLabel.Size = new System.Drawing.Size(92, 13);
+      this._VersionDescrLabel.TabIndex = 14;
+      this._VersionDescrLabel.Text = "Version";
       // 
       // _VersionValueLabel
       // 

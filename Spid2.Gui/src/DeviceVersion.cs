@@ -24,8 +24,8 @@ namespace Spid2.Gui
       }
 
       // The list of supported versions is read from the global object "supported.firmwares".
-      var thlist = (Version[])ThisGlobals.GetObject("supported.firmwares");
-      foreach (var item in thlist)
+      var supported = (Version[])ThisGlobals.GetObject("supported.firmwares");
+      foreach (var item in supported)
       {
         if (tested.Major == item.Major && tested.Minor== item.Minor)
         {

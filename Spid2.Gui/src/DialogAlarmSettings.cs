@@ -34,8 +34,8 @@ namespace Spid2.Gui {
         private Label _ResponseInfoDescrLabel;
         private Label _RangeInfoValueLabel;
         private Label _ResponseInfoValueLabel;
-        private ControlImageBox _AlarmLoErrorlImage;
-        private ControlImageBox _AlarmHiErrorlImage;
+        private ControlImageBox _AlarmLoErrorImage;
+        private ControlImageBox _AlarmHiErrorImage;
         private Label _AlarmMinDescrLabel;
         private Label _AlarmMaxDescrLabel;
         private Label _AlarmMinValueLabel;
@@ -63,12 +63,12 @@ namespace Spid2.Gui {
             _HintsLabel.Text = hints;
 
             // Hide Error Images
-            _AlarmLoErrorlImage.Visible = false;
-            _AlarmHiErrorlImage.Visible = false;
+            _AlarmLoErrorImage.Visible = false;
+            _AlarmHiErrorImage.Visible = false;
 
             // Assin Error Images to the text bax tag field
-            _AlarmLoValueTextBox.Tag = _AlarmLoErrorlImage;
-            _AlarmHiValueTextBox.Tag = _AlarmHiErrorlImage;
+            _AlarmLoValueTextBox.Tag = _AlarmLoErrorImage;
+            _AlarmHiValueTextBox.Tag = _AlarmHiErrorImage;
         }
 
         #region private methods
@@ -228,16 +228,16 @@ namespace Spid2.Gui {
             _AlarmLoDescrLabel = new Label();
             _AlarmLoValueTextBox = new TextBox();
             _AlarmLoUnitLabel = new Label();
-            _AlarmLoErrorlImage = new ControlImageBox();
+            _AlarmLoErrorImage = new ControlImageBox();
             _AlarmHiDescrLabel = new Label();
             _AlarmHiValueTextBox = new TextBox();
             _AlarmHiUnitLabel = new Label();
-            _AlarmHiErrorlImage = new ControlImageBox();
+            _AlarmHiErrorImage = new ControlImageBox();
             _LayoutPanel.SuspendLayout();
             _DescrLayoutPanel.SuspendLayout();
             _ValueLayoutPanel.SuspendLayout();
-            ((ISupportInitialize)_AlarmLoErrorlImage).BeginInit();
-            ((ISupportInitialize)_AlarmHiErrorlImage).BeginInit();
+            ((ISupportInitialize)_AlarmLoErrorImage).BeginInit();
+            ((ISupportInitialize)_AlarmHiErrorImage).BeginInit();
             SuspendLayout();
             // 
             // _HintsLabel
@@ -469,11 +469,11 @@ namespace Spid2.Gui {
             _ValueLayoutPanel.Controls.Add(_AlarmLoDescrLabel, 1, 0);
             _ValueLayoutPanel.Controls.Add(_AlarmLoValueTextBox, 2, 0);
             _ValueLayoutPanel.Controls.Add(_AlarmLoUnitLabel, 3, 0);
-            _ValueLayoutPanel.Controls.Add(_AlarmLoErrorlImage, 4, 0);
+            _ValueLayoutPanel.Controls.Add(_AlarmLoErrorImage, 4, 0);
             _ValueLayoutPanel.Controls.Add(_AlarmHiDescrLabel, 1, 1);
             _ValueLayoutPanel.Controls.Add(_AlarmHiValueTextBox, 2, 1);
             _ValueLayoutPanel.Controls.Add(_AlarmHiUnitLabel, 3, 1);
-            _ValueLayoutPanel.Controls.Add(_AlarmHiErrorlImage, 4, 1);
+            _ValueLayoutPanel.Controls.Add(_AlarmHiErrorImage, 4, 1);
             _ValueLayoutPanel.Dock = DockStyle.Top;
             _ValueLayoutPanel.Location = new Point(6, 15);
             _ValueLayoutPanel.Margin = new Padding(3, 3, 3, 12);
@@ -518,18 +518,18 @@ namespace Spid2.Gui {
             _AlarmLoUnitLabel.TabIndex = 9;
             _AlarmLoUnitLabel.Text = "ppm";
             // 
-            // _AlarmLoErrorlImage
+            // _AlarmLoErrorImage
             // 
-            _AlarmLoErrorlImage.ControlImage = ControlImages.Error;
-            _AlarmLoErrorlImage.ControlImageSize = ControlImageSize.Small;
-            _AlarmLoErrorlImage.Image = ((Image)(resources.GetObject("_AlarmLoErrorlImage.Image")));
-            _AlarmLoErrorlImage.Location = new Point(200, 3);
-            _AlarmLoErrorlImage.Name = "_AlarmLoErrorlImage";
-            _AlarmLoErrorlImage.Padding = new Padding(1);
-            _AlarmLoErrorlImage.Size = new Size(24, 24);
-            _AlarmLoErrorlImage.SizeMode = PictureBoxSizeMode.AutoSize;
-            _AlarmLoErrorlImage.TabIndex = 12;
-            _AlarmLoErrorlImage.TabStop = false;
+            _AlarmLoErrorImage.ControlImage = ControlImages.Error;
+            _AlarmLoErrorImage.ControlImageSize = ControlImageSize.Small;
+            _AlarmLoErrorImage.Image = ((Image)(resources.GetObject("_AlarmLoErrorImage.Image")));
+            _AlarmLoErrorImage.Location = new Point(200, 3);
+            _AlarmLoErrorImage.Name = "_AlarmLoErrorImage";
+            _AlarmLoErrorImage.Padding = new Padding(1);
+            _AlarmLoErrorImage.Size = new Size(24, 24);
+            _AlarmLoErrorImage.SizeMode = PictureBoxSizeMode.AutoSize;
+            _AlarmLoErrorImage.TabIndex = 12;
+            _AlarmLoErrorImage.TabStop = false;
             // 
             // _AlarmHiDescrLabel
             // 
@@ -564,18 +564,18 @@ namespace Spid2.Gui {
             _AlarmHiUnitLabel.TabIndex = 9;
             _AlarmHiUnitLabel.Text = "ppm";
             // 
-            // _AlarmHiErrorlImage
+            // _AlarmHiErrorImage
             // 
-            _AlarmHiErrorlImage.ControlImage = ControlImages.Error;
-            _AlarmHiErrorlImage.ControlImageSize = ControlImageSize.Small;
-            _AlarmHiErrorlImage.Image = ((Image)(resources.GetObject("_AlarmHiErrorlImage.Image")));
-            _AlarmHiErrorlImage.Location = new Point(200, 33);
-            _AlarmHiErrorlImage.Name = "_AlarmHiErrorlImage";
-            _AlarmHiErrorlImage.Padding = new Padding(1);
-            _AlarmHiErrorlImage.Size = new Size(24, 24);
-            _AlarmHiErrorlImage.SizeMode = PictureBoxSizeMode.AutoSize;
-            _AlarmHiErrorlImage.TabIndex = 12;
-            _AlarmHiErrorlImage.TabStop = false;
+            _AlarmHiErrorImage.ControlImage = ControlImages.Error;
+            _AlarmHiErrorImage.ControlImageSize = ControlImageSize.Small;
+            _AlarmHiErrorImage.Image = ((Image)(resources.GetObject("_AlarmHiErrorImage.Image")));
+            _AlarmHiErrorImage.Location = new Point(200, 33);
+            _AlarmHiErrorImage.Name = "_AlarmHiErrorImage";
+            _AlarmHiErrorImage.Padding = new Padding(1);
+            _AlarmHiErrorImage.Size = new Size(24, 24);
+            _AlarmHiErrorImage.SizeMode = PictureBoxSizeMode.AutoSize;
+            _AlarmHiErrorImage.TabIndex = 12;
+            _AlarmHiErrorImage.TabStop = false;
             // 
             // DialogAlarmSettings
             // 
@@ -595,8 +595,8 @@ namespace Spid2.Gui {
             _DescrLayoutPanel.PerformLayout();
             _ValueLayoutPanel.ResumeLayout(false);
             _ValueLayoutPanel.PerformLayout();
-            ((ISupportInitialize)_AlarmLoErrorlImage).EndInit();
-            ((ISupportInitialize)_AlarmHiErrorlImage).EndInit();
+            ((ISupportInitialize)_AlarmLoErrorImage).EndInit();
+            ((ISupportInitialize)_AlarmHiErrorImage).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }

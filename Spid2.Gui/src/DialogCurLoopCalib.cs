@@ -146,7 +146,7 @@ namespace Spid2.Gui
 
 				string text = textbox.Text;
                 double value = 0f;
-                bool success = _GetValueFromTextSave(text, out value);
+                bool success = _GetValueFromTextSafe(text, out value);
 
                 var valueimage = (ValueImage)textbox.Tag;
                 double calcvalue = valueimage.Value;
@@ -162,7 +162,7 @@ namespace Spid2.Gui
                 imgBox.Visible = !success;
 
                 // Each box's icon shows its own check, so OK needs both measured values in range.
-                this.Button0.Enabled = !_CalibValueLowerMeasErrorlImage.Visible && !_CalibValueUpperMeasErrorlImage.Visible;
+                this.Button0.Enabled = !_CalibValueLowerMeasErrorImage.Visible && !_CalibValueUpperMeasErrorImage.Visible;
             }
             catch (System.Exception)
             {
@@ -182,7 +182,7 @@ namespace Spid2.Gui
                 double value = -1f;
                 bool success = true;
 
-                success &= _GetValueFromTextSave(text, out value);
+                success &= _GetValueFromTextSafe(text, out value);
 
                 // Both bounds are inclusive. The output button is enabled only while the text
                 // parses and lies within them.
@@ -232,7 +232,7 @@ namespace Spid2.Gui
         /// Uses the invariant culture, so only "." is a decimal point. NumberStyles.Number also
         /// allows surrounding whitespace and a leading sign. Empty text fails.
         /// </summary>
-        private bool _GetValueFromTextSave(string text, out double value)
+        private bool _GetValueFromTextSafe(string text, out double value)
         {
             string valuestr = string.Empty;
             _CorrectTextValue(text, out valuestr);
@@ -256,9 +256,9 @@ namespace Spid2.Gui
             base.OnEnterPage();
 
             _CalibValueLowerMeasTextBox.TextChanged += _ValueTextBox_TextChanged;
-            _CalibValueLowerMeasTextBox.Tag = new ValueImage(CalibValues.LowerReal, _CalibValueLowerMeasErrorlImage);
+            _CalibValueLowerMeasTextBox.Tag = new ValueImage(CalibValues.LowerReal, _CalibValueLowerMeasErrorImage);
             _CalibValueUpperMeasTextBox.TextChanged += _ValueTextBox_TextChanged;
-            _CalibValueUpperMeasTextBox.Tag = new ValueImage(CalibValues.UpperReal, _CalibValueUpperMeasErrorlImage);
+            _CalibValueUpperMeasTextBox.Tag = new ValueImage(CalibValues.UpperReal, _CalibValueUpperMeasErrorImage);
 
             _TestCurrentLoopOutputValueText.TextChanged += _TestCurrentValueTextBox_TextChanged;
             _TestCurrentLoopOutputValueText.Tag = new ValueImage(TestCurrentValue, _TestCurrentLoopOutputErrorImage);
@@ -295,8 +295,8 @@ namespace Spid2.Gui
                     double upperValue = 20.0f;
 
                     bool success = true;
-                    success &= _GetValueFromTextSave(_CalibValueLowerMeasTextBox.Text, out lowerValue);
-                    success &= _GetValueFromTextSave(_CalibValueUpperMeasTextBox.Text, out upperValue);
+                    success &= _GetValueFromTextSafe(_CalibValueLowerMeasTextBox.Text, out lowerValue);
+                    success &= _GetValueFromTextSafe(_CalibValueUpperMeasTextBox.Text, out upperValue);
 
                     // Both values are written even when parsing failed. TryParse leaves 0 in that
                     // case, and the dialog then closes with Abort.
@@ -477,8 +477,8 @@ namespace Spid2.Gui
             _CalibValueUpperMeasTextBox = new System.Windows.Forms.TextBox();
             _Calib04mAUnitLabel = new System.Windows.Forms.Label();
             _Calib20mAUnitLabel = new System.Windows.Forms.Label();
-            _CalibValueLowerMeasErrorlImage = new Norletec.Gui.ControlImageBox();
-            _CalibValueUpperMeasErrorlImage = new Norletec.Gui.ControlImageBox();
+            _CalibValueLowerMeasErrorImage = new Norletec.Gui.ControlImageBox();
+            _CalibValueUpperMeasErrorImage = new Norletec.Gui.ControlImageBox();
             _CalibLowerDescrLabel = new System.Windows.Forms.Label();
             _CalibUpperDescrLabel = new System.Windows.Forms.Label();
             _TestCalibrationLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
@@ -489,8 +489,8 @@ namespace Spid2.Gui
             label3 = new System.Windows.Forms.Label();
             _LayoutPanel.SuspendLayout();
             _CalibrationLayoutPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(_CalibValueLowerMeasErrorlImage)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(_CalibValueUpperMeasErrorlImage)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(_CalibValueLowerMeasErrorImage)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(_CalibValueUpperMeasErrorImage)).BeginInit();
             _TestCalibrationLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(_TestCurrentLoopOutputErrorImage)).BeginInit();
             SuspendLayout();
@@ -569,8 +569,8 @@ namespace Spid2.Gui
             _CalibrationLayoutPanel.Controls.Add(_CalibValueUpperMeasTextBox, 5, 1);
             _CalibrationLayoutPanel.Controls.Add(_Calib04mAUnitLabel, 6, 0);
             _CalibrationLayoutPanel.Controls.Add(_Calib20mAUnitLabel, 6, 1);
-            _CalibrationLayoutPanel.Controls.Add(_CalibValueLowerMeasErrorlImage, 8, 0);
-            _CalibrationLayoutPanel.Controls.Add(_CalibValueUpperMeasErrorlImage, 8, 1);
+            _CalibrationLayoutPanel.Controls.Add(_CalibValueLowerMeasErrorImage, 8, 0);
+            _CalibrationLayoutPanel.Controls.Add(_CalibValueUpperMeasErrorImage, 8, 1);
             _CalibrationLayoutPanel.Controls.Add(_CalibLowerDescrLabel, 3, 0);
             _CalibrationLayoutPanel.Controls.Add(_CalibUpperDescrLabel, 3, 1);
             _CalibrationLayoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -643,33 +643,33 @@ namespace Spid2.Gui
             _Calib20mAUnitLabel.Text = "mA";
             _Calib20mAUnitLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             //
-            // _CalibValueLowerMeasErrorlImage
+            // _CalibValueLowerMeasErrorImage
             //
-            _CalibValueLowerMeasErrorlImage.ControlImage = Norletec.Gui.ControlImages.Error;
-            _CalibValueLowerMeasErrorlImage.ControlImageSize = Norletec.Gui.ControlImageSize.Small;
-            _CalibValueLowerMeasErrorlImage.Dock = System.Windows.Forms.DockStyle.Right;
-            _CalibValueLowerMeasErrorlImage.Image = (System.Drawing.Image)resources.GetObject("_CalibValueLowerMeasErrorlImage.Image");
-            _CalibValueLowerMeasErrorlImage.Location = new System.Drawing.Point(493, 3);
-            _CalibValueLowerMeasErrorlImage.Name = "_CalibValueLowerMeasErrorlImage";
-            _CalibValueLowerMeasErrorlImage.Padding = new System.Windows.Forms.Padding(1);
-            _CalibValueLowerMeasErrorlImage.Size = new System.Drawing.Size(24, 24);
-            _CalibValueLowerMeasErrorlImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            _CalibValueLowerMeasErrorlImage.TabIndex = 18;
-            _CalibValueLowerMeasErrorlImage.TabStop = false;
+            _CalibValueLowerMeasErrorImage.ControlImage = Norletec.Gui.ControlImages.Error;
+            _CalibValueLowerMeasErrorImage.ControlImageSize = Norletec.Gui.ControlImageSize.Small;
+            _CalibValueLowerMeasErrorImage.Dock = System.Windows.Forms.DockStyle.Right;
+            _CalibValueLowerMeasErrorImage.Image = (System.Drawing.Image)resources.GetObject("_CalibValueLowerMeasErrorImage.Image");
+            _CalibValueLowerMeasErrorImage.Location = new System.Drawing.Point(493, 3);
+            _CalibValueLowerMeasErrorImage.Name = "_CalibValueLowerMeasErrorImage";
+            _CalibValueLowerMeasErrorImage.Padding = new System.Windows.Forms.Padding(1);
+            _CalibValueLowerMeasErrorImage.Size = new System.Drawing.Size(24, 24);
+            _CalibValueLowerMeasErrorImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            _CalibValueLowerMeasErrorImage.TabIndex = 18;
+            _CalibValueLowerMeasErrorImage.TabStop = false;
             //
-            // _CalibValueUpperMeasErrorlImage
+            // _CalibValueUpperMeasErrorImage
             //
-            _CalibValueUpperMeasErrorlImage.ControlImage = Norletec.Gui.ControlImages.Error;
-            _CalibValueUpperMeasErrorlImage.ControlImageSize = Norletec.Gui.ControlImageSize.Small;
-            _CalibValueUpperMeasErrorlImage.Dock = System.Windows.Forms.DockStyle.Right;
-            _CalibValueUpperMeasErrorlImage.Image = (System.Drawing.Image)resources.GetObject("_CalibValueUpperMeasErrorlImage.Image");
-            _CalibValueUpperMeasErrorlImage.Location = new System.Drawing.Point(493, 33);
-            _CalibValueUpperMeasErrorlImage.Name = "_CalibValueUpperMeasErrorlImage";
-            _CalibValueUpperMeasErrorlImage.Padding = new System.Windows.Forms.Padding(1);
-            _CalibValueUpperMeasErrorlImage.Size = new System.Drawing.Size(24, 24);
-            _CalibValueUpperMeasErrorlImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            _CalibValueUpperMeasErrorlImage.TabIndex = 19;
-            _CalibValueUpperMeasErrorlImage.TabStop = false;
+            _CalibValueUpperMeasErrorImage.ControlImage = Norletec.Gui.ControlImages.Error;
+            _CalibValueUpperMeasErrorImage.ControlImageSize = Norletec.Gui.ControlImageSize.Small;
+            _CalibValueUpperMeasErrorImage.Dock = System.Windows.Forms.DockStyle.Right;
+            _CalibValueUpperMeasErrorImage.Image = (System.Drawing.Image)resources.GetObject("_CalibValueUpperMeasErrorImage.Image");
+            _CalibValueUpperMeasErrorImage.Location = new System.Drawing.Point(493, 33);
+            _CalibValueUpperMeasErrorImage.Name = "_CalibValueUpperMeasErrorImage";
+            _CalibValueUpperMeasErrorImage.Padding = new System.Windows.Forms.Padding(1);
+            _CalibValueUpperMeasErrorImage.Size = new System.Drawing.Size(24, 24);
+            _CalibValueUpperMeasErrorImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            _CalibValueUpperMeasErrorImage.TabIndex = 19;
+            _CalibValueUpperMeasErrorImage.TabStop = false;
             //
             // _CalibLowerDescrLabel
             //
@@ -792,8 +792,8 @@ namespace Spid2.Gui
             _LayoutPanel.PerformLayout();
             _CalibrationLayoutPanel.ResumeLayout(false);
             _CalibrationLayoutPanel.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(_CalibValueLowerMeasErrorlImage)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(_CalibValueUpperMeasErrorlImage)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(_CalibValueLowerMeasErrorImage)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(_CalibValueUpperMeasErrorImage)).EndInit();
             _TestCalibrationLayoutPanel.ResumeLayout(false);
             _TestCalibrationLayoutPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(_TestCurrentLoopOutputErrorImage)).EndInit();
@@ -810,8 +810,8 @@ namespace Spid2.Gui
         private System.Windows.Forms.Button _CalibLowerStartButton;
         private System.Windows.Forms.Button _CalibUpperStartButton;
         private System.Windows.Forms.TextBox _CalibValueUpperMeasTextBox;
-        private Norletec.Gui.ControlImageBox _CalibValueLowerMeasErrorlImage;
-        private Norletec.Gui.ControlImageBox _CalibValueUpperMeasErrorlImage;
+        private Norletec.Gui.ControlImageBox _CalibValueLowerMeasErrorImage;
+        private Norletec.Gui.ControlImageBox _CalibValueUpperMeasErrorImage;
         private System.Windows.Forms.Label _Calib04mAUnitLabel;
         private System.Windows.Forms.Label _Calib20mAUnitLabel;
         private System.Windows.Forms.Label _CalibLowerDescrLabel;

@@ -39,7 +39,7 @@ namespace Spid2.Gui
             this._TableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this._ButtonPanel = new System.Windows.Forms.Panel();
             this._ResponseUpdateButton = new System.Windows.Forms.Button();
-            this._ReponseItemInfoLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+            this._ResponseItemInfoLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this._IdentDescrLabel = new System.Windows.Forms.Label();
             this._DescriptionDescrLabel = new System.Windows.Forms.Label();
             this._DisplayDescrLabel = new System.Windows.Forms.Label();
@@ -51,7 +51,7 @@ namespace Spid2.Gui
             this._FactorValueTextBox = new System.Windows.Forms.TextBox();
             this._TableLayoutPanel.SuspendLayout();
             this._ButtonPanel.SuspendLayout();
-            this._ReponseItemInfoLayoutPanel.SuspendLayout();
+            this._ResponseItemInfoLayoutPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // _FileListBox
@@ -173,7 +173,7 @@ namespace Spid2.Gui
             this._TableLayoutPanel.Controls.Add(this._FileListSaveLink, 2, 4);
             this._TableLayoutPanel.Controls.Add(this._FileListLoadLink, 2, 2);
             this._TableLayoutPanel.Controls.Add(this._FileListAppendLink, 2, 3);
-            this._TableLayoutPanel.Controls.Add(this._ReponseItemInfoLayoutPanel, 0, 1);
+            this._TableLayoutPanel.Controls.Add(this._ResponseItemInfoLayoutPanel, 0, 1);
             this._TableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this._TableLayoutPanel.Location = new System.Drawing.Point(6, 12);
             this._TableLayoutPanel.Name = "_TableLayoutPanel";
@@ -213,42 +213,42 @@ namespace Spid2.Gui
             this._ResponseUpdateButton.UseVisualStyleBackColor = true;
             this._ResponseUpdateButton.Click += new System.EventHandler(this._ResponseUpdateButton_Click);
             // 
-            // _ReponseItemInfoLayoutPanel
+            // _ResponseItemInfoLayoutPanel
             // 
-            this._ReponseItemInfoLayoutPanel.ColumnCount = 3;
-            this._ReponseItemInfoLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 50F));
-            this._ReponseItemInfoLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this._ReponseItemInfoLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 8F));
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._IdentDescrLabel, 0, 0);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._DescriptionDescrLabel, 0, 2);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._DisplayDescrLabel, 0, 4);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._FactorDescrLabel, 0, 6);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._HintValueLabel, 0, 9);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._IdentValueTextBox, 1, 1);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._DescriptionValueTextBox, 1, 3);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._DisplayValueTextBox, 1, 5);
-            this._ReponseItemInfoLayoutPanel.Controls.Add(this._FactorValueTextBox, 1, 7);
-            this._ReponseItemInfoLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._ReponseItemInfoLayoutPanel.Location = new System.Drawing.Point(7, 27);
-            this._ReponseItemInfoLayoutPanel.Name = "_ReponseItemInfoLayoutPanel";
-            this._ReponseItemInfoLayoutPanel.RowCount = 10;
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 8F));
-            this._ReponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this._ReponseItemInfoLayoutPanel.Size = new System.Drawing.Size(249, 388);
-            this._ReponseItemInfoLayoutPanel.TabIndex = 6;
+            this._ResponseItemInfoLayoutPanel.ColumnCount = 3;
+            this._ResponseItemInfoLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 50F));
+            this._ResponseItemInfoLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this._ResponseItemInfoLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 8F));
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._IdentDescrLabel, 0, 0);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._DescriptionDescrLabel, 0, 2);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._DisplayDescrLabel, 0, 4);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._FactorDescrLabel, 0, 6);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._HintValueLabel, 0, 9);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._IdentValueTextBox, 1, 1);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._DescriptionValueTextBox, 1, 3);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._DisplayValueTextBox, 1, 5);
+            this._ResponseItemInfoLayoutPanel.Controls.Add(this._FactorValueTextBox, 1, 7);
+            this._ResponseItemInfoLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._ResponseItemInfoLayoutPanel.Location = new System.Drawing.Point(7, 27);
+            this._ResponseItemInfoLayoutPanel.Name = "_ResponseItemInfoLayoutPanel";
+            this._ResponseItemInfoLayoutPanel.RowCount = 10;
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 8F));
+            this._ResponseItemInfoLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this._ResponseItemInfoLayoutPanel.Size = new System.Drawing.Size(249, 388);
+            this._ResponseItemInfoLayoutPanel.TabIndex = 6;
             // 
             // _IdentDescrLabel
             // 
             this._IdentDescrLabel.AutoSize = true;
-            this._ReponseItemInfoLayoutPanel.SetColumnSpan(this._IdentDescrLabel, 2);
+            this._ResponseItemInfoLayoutPanel.SetColumnSpan(this._IdentDescrLabel, 2);
             this._IdentDescrLabel.Location = new System.Drawing.Point(3, 8);
             this._IdentDescrLabel.Margin = new System.Windows.Forms.Padding(3, 8, 3, 8);
             this._IdentDescrLabel.Name = "_IdentDescrLabel";
@@ -259,7 +259,7 @@ namespace Spid2.Gui
             // _DescriptionDescrLabel
             // 
             this._DescriptionDescrLabel.AutoSize = true;
-            this._ReponseItemInfoLayoutPanel.SetColumnSpan(this._DescriptionDescrLabel, 2);
+            this._ResponseItemInfoLayoutPanel.SetColumnSpan(this._DescriptionDescrLabel, 2);
             this._DescriptionDescrLabel.Location = new System.Drawing.Point(3, 65);
             this._DescriptionDescrLabel.Margin = new System.Windows.Forms.Padding(3, 8, 3, 8);
             this._DescriptionDescrLabel.Name = "_DescriptionDescrLabel";
@@ -270,7 +270,7 @@ namespace Spid2.Gui
             // _DisplayDescrLabel
             // 
             this._DisplayDescrLabel.AutoSize = true;
-            this._ReponseItemInfoLayoutPanel.SetColumnSpan(this._DisplayDescrLabel, 2);
+            this._ResponseItemInfoLayoutPanel.SetColumnSpan(this._DisplayDescrLabel, 2);
             this._DisplayDescrLabel.Location = new System.Drawing.Point(3, 122);
             this._DisplayDescrLabel.Margin = new System.Windows.Forms.Padding(3, 8, 3, 8);
             this._DisplayDescrLabel.Name = "_DisplayDescrLabel";
@@ -281,7 +281,7 @@ namespace Spid2.Gui
             // _FactorDescrLabel
             // 
             this._FactorDescrLabel.AutoSize = true;
-            this._ReponseItemInfoLayoutPanel.SetColumnSpan(this._FactorDescrLabel, 2);
+            this._ResponseItemInfoLayoutPanel.SetColumnSpan(this._FactorDescrLabel, 2);
             this._FactorDescrLabel.Location = new System.Drawing.Point(3, 179);
             this._FactorDescrLabel.Margin = new System.Windows.Forms.Padding(3, 8, 3, 8);
             this._FactorDescrLabel.Name = "_FactorDescrLabel";
@@ -292,7 +292,7 @@ namespace Spid2.Gui
             // _HintValueLabel
             // 
             this._HintValueLabel.AutoSize = true;
-            this._ReponseItemInfoLayoutPanel.SetColumnSpan(this._HintValueLabel, 2);
+            this._ResponseItemInfoLayoutPanel.SetColumnSpan(this._HintValueLabel, 2);
             this._HintValueLabel.ForeColor = System.Drawing.Color.Red;
             this._HintValueLabel.Location = new System.Drawing.Point(3, 239);
             this._HintValueLabel.Margin = new System.Windows.Forms.Padding(3);
@@ -352,8 +352,8 @@ namespace Spid2.Gui
             this._TableLayoutPanel.ResumeLayout(false);
             this._TableLayoutPanel.PerformLayout();
             this._ButtonPanel.ResumeLayout(false);
-            this._ReponseItemInfoLayoutPanel.ResumeLayout(false);
-            this._ReponseItemInfoLayoutPanel.PerformLayout();
+            this._ResponseItemInfoLayoutPanel.ResumeLayout(false);
+            this._ResponseItemInfoLayoutPanel.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -370,7 +370,7 @@ namespace Spid2.Gui
         private System.Windows.Forms.LinkLabel _FileListSaveLink;
         private System.Windows.Forms.TableLayoutPanel _TableLayoutPanel;
         private System.Windows.Forms.Panel _ButtonPanel;
-        private System.Windows.Forms.TableLayoutPanel _ReponseItemInfoLayoutPanel;
+        private System.Windows.Forms.TableLayoutPanel _ResponseItemInfoLayoutPanel;
         private System.Windows.Forms.Label _IdentDescrLabel;
         private System.Windows.Forms.Label _DescriptionDescrLabel;
         private System.Windows.Forms.Label _DisplayDescrLabel;

@@ -246,7 +246,7 @@ namespace Spid2.Gui
         /// <summary>
         /// Only shows a description dialog. It touches neither the device nor the connection.
         /// </summary>
-        private void _CurLoopCalibPrepeareInstrumentLinkLabel_LinkClicked ( object sender , LinkLabelLinkClickedEventArgs e )
+        private void _CurLoopCalibPrepareInstrumentLinkLabel_LinkClicked ( object sender , LinkLabelLinkClickedEventArgs e )
         {
             DialogCurLoopCalibDescr dlg  = new DialogCurLoopCalibDescr ();
                 dlg.ShowDialog ( this );
@@ -342,7 +342,7 @@ namespace Spid2.Gui
         private System.Windows.Forms.LinkLabel _InstrOverrangeLevelChangeLink;
         private System.Windows.Forms.Label _CurloopTitleLabel;
         private System.Windows.Forms.LinkLabel _CalibrateCurloopLink;
-        private System.Windows.Forms.LinkLabel _CurLoopCalibPrepeareInstrumentLinkLabel;
+        private System.Windows.Forms.LinkLabel _CurLoopCalibPrepareInstrumentLinkLabel;
 
         protected override void Dispose ( bool disposing )
         {
@@ -371,7 +371,7 @@ namespace Spid2.Gui
             this._InstrOverrangeLevelChangeLink = new System.Windows.Forms.LinkLabel();
             this._CurloopTitleLabel = new System.Windows.Forms.Label();
             this._CalibrateCurloopLink = new System.Windows.Forms.LinkLabel();
-            this._CurLoopCalibPrepeareInstrumentLinkLabel = new System.Windows.Forms.LinkLabel();
+            this._CurLoopCalibPrepareInstrumentLinkLabel = new System.Windows.Forms.LinkLabel();
             // Layout is held until every control is added. ResumeLayout(false) followed by
             // PerformLayout then lays the page out once at the end.
             this._LayoutPanel.SuspendLayout();
@@ -428,7 +428,7 @@ namespace Spid2.Gui
             this._LayoutPanel.Controls.Add(this._InstrOverrangeLevelChangeLink, 8, 0);
             this._LayoutPanel.Controls.Add(this._CurloopTitleLabel, 0, 4);
             this._LayoutPanel.Controls.Add(this._CalibrateCurloopLink, 3, 4);
-            this._LayoutPanel.Controls.Add(this._CurLoopCalibPrepeareInstrumentLinkLabel, 1, 6);
+            this._LayoutPanel.Controls.Add(this._CurLoopCalibPrepareInstrumentLinkLabel, 1, 6);
             this._LayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this._LayoutPanel.Location = new System.Drawing.Point(6, 100);
             this._LayoutPanel.Name = "_LayoutPanel";
@@ -642,21 +642,21 @@ namespace Spid2.Gui
             this._CalibrateCurloopLink.VisitedLinkColor = System.Drawing.Color.SteelBlue;
             this._CalibrateCurloopLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._CalibrateCurloopLink_LinkClicked);
             // 
-            // _CurLoopCalibPrepeareInstrumentLinkLabel
+            // _CurLoopCalibPrepareInstrumentLinkLabel
             // 
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.ActiveLinkColor = System.Drawing.Color.SteelBlue;
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.AutoSize = true;
-            this._LayoutPanel.SetColumnSpan(this._CurLoopCalibPrepeareInstrumentLinkLabel, 3);
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.LinkColor = System.Drawing.Color.SteelBlue;
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.Location = new System.Drawing.Point(23, 117);
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.Margin = new System.Windows.Forms.Padding(3);
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.Name = "_CurLoopCalibPrepeareInstrumentLinkLabel";
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.Size = new System.Drawing.Size(229, 13);
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.TabIndex = 6;
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.TabStop = true;
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.Text = "Prepare instrument for current loop calibration";
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.VisitedLinkColor = System.Drawing.Color.SteelBlue;
-            this._CurLoopCalibPrepeareInstrumentLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._CurLoopCalibPrepeareInstrumentLinkLabel_LinkClicked);
+            this._CurLoopCalibPrepareInstrumentLinkLabel.ActiveLinkColor = System.Drawing.Color.SteelBlue;
+            this._CurLoopCalibPrepareInstrumentLinkLabel.AutoSize = true;
+            this._LayoutPanel.SetColumnSpan(this._CurLoopCalibPrepareInstrumentLinkLabel, 3);
+            this._CurLoopCalibPrepareInstrumentLinkLabel.LinkColor = System.Drawing.Color.SteelBlue;
+            this._CurLoopCalibPrepareInstrumentLinkLabel.Location = new System.Drawing.Point(23, 117);
+            this._CurLoopCalibPrepareInstrumentLinkLabel.Margin = new System.Windows.Forms.Padding(3);
+            this._CurLoopCalibPrepareInstrumentLinkLabel.Name = "_CurLoopCalibPrepareInstrumentLinkLabel";
+            this._CurLoopCalibPrepareInstrumentLinkLabel.Size = new System.Drawing.Size(229, 13);
+            this._CurLoopCalibPrepareInstrumentLinkLabel.TabIndex = 6;
+            this._CurLoopCalibPrepareInstrumentLinkLabel.TabStop = true;
+            this._CurLoopCalibPrepareInstrumentLinkLabel.Text = "Prepare instrument for current loop calibration";
+            this._CurLoopCalibPrepareInstrumentLinkLabel.VisitedLinkColor = System.Drawing.Color.SteelBlue;
+            this._CurLoopCalibPrepareInstrumentLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._CurLoopCalibPrepareInstrumentLinkLabel_LinkClicked);
             // 
             // PageService
             // 

@@ -883,11 +883,11 @@ namespace Spid2.Gui
 
 			// Device
 
-			bool forceDevice4 = false;
-			object forceDevice4Object = Norletec.ThisGlobals.GetObject("features.configure.device");
-			if(forceDevice4Object != null)
-				forceDevice4 = (bool)forceDevice4Object;
-			_ChangeDeviceConfigLink.Visible = forceDevice4;
+			bool forceDeviceConfig = false;
+			object forceDeviceConfigObject = Norletec.ThisGlobals.GetObject("features.configure.device");
+			if(forceDeviceConfigObject != null)
+				forceDeviceConfig = (bool)forceDeviceConfigObject;
+			_ChangeDeviceConfigLink.Visible = forceDeviceConfig;
 
 			bool forceUsersettings = false;
 			object forceUsersettingsObject = Norletec.ThisGlobals.GetObject("features.usersettings.change");
@@ -895,11 +895,11 @@ namespace Spid2.Gui
 				forceUsersettings = (bool)forceUsersettingsObject;
 			_ChangeUserSettingsLink.Visible = forceUsersettings;
 
-			bool avoidCurloopCalib = false;
-			object avoidCurloopCalibObject = Norletec.ThisGlobals.GetObject("features.calibration.currentloop");
-			if(avoidCurloopCalibObject != null)
-				avoidCurloopCalib = (bool)avoidCurloopCalibObject;
-			_CalibrateCurloopLink.Visible = avoidCurloopCalib;
+			bool forceCurloopCalib = false;
+			object forceCurloopCalibObject = Norletec.ThisGlobals.GetObject("features.calibration.currentloop");
+			if(forceCurloopCalibObject != null)
+				forceCurloopCalib = (bool)forceCurloopCalibObject;
+			_CalibrateCurloopLink.Visible = forceCurloopCalib;
 
 			_DeviceTypeValueLabel.Text = DeviceTypesHelper.Format(Device.DeviceType);
 			_DeviceRangeValueLabel.Text = MeasRangesHelper.Format(DeviceTypesHelper.GetMeasRange(Device.DeviceType));

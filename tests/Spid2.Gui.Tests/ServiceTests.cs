@@ -146,7 +146,7 @@ namespace Spid2.Gui.Tests
 				Assert.True(ControlCenter.Get<LinkLabel>(page, "_CalibrateCurloopLink").Visible);
 
 				cc.Answer<DialogCurLoopCalibDescr>(dlg => dlg.Button0.PerformClick());
-				ControlCenter.Call(page, "_CurLoopCalibPrepeareInstrumentLinkLabel_LinkClicked");
+				ControlCenter.Call(page, "_CurLoopCalibPrepareInstrumentLinkLabel_LinkClicked");
 
 				// A setting changed but not yet written stays through the calibration.
 				cc.Device.AlarmLevel0 = new Norletec.Meas.MeasValue("alarm.level0", 12.5);

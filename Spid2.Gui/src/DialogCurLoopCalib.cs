@@ -64,14 +64,14 @@ namespace Spid2.Gui
             {
                 context.Status = LoadString("WorkerStatusStartCalibration");
 
-                ((Norletec.Instruments.Spid2.Device)Device).FileModuleIcu.Load(Device);
+                Device.FileModuleIcu.Load(Device);
 
                 // Assigning the defaults before anything is measured means the currents driven
                 // afterwards use the default calibration. The file module is loaded first and
                 // saved afterwards, and CurrentLoopUpdateCalibValues runs only after the save.
                 Device.CurrentLoopCalibValues = Device.CurrentLoopCalibDefaultValues;
 
-                ((Norletec.Instruments.Spid2.Device)Device).FileModuleIcu.Save(Device);
+                Device.FileModuleIcu.Save(Device);
                 Device.CurrentLoopUpdateCalibValues();
             };
 
@@ -110,7 +110,7 @@ namespace Spid2.Gui
 
                 Device.CurrentLoopCalibValues = CalibValues;
 
-                ((Norletec.Instruments.Spid2.Device)Device).FileModuleIcu.Save(Device);
+                Device.FileModuleIcu.Save(Device);
                 Device.CurrentLoopUpdateCalibValues();
             };
 
@@ -223,9 +223,7 @@ namespace Spid2.Gui
         private bool _CorrectTextValue(string text, out string value)
         {
             value = text.Replace(",", ".");
-            bool replaced = (text.Contains(",") == true);
-
-            return replaced;
+            return text.Contains(",");
         }
 
         /// <summary>
@@ -242,9 +240,7 @@ namespace Spid2.Gui
             var numStyle = NumberStyles.Number;
 
             // Convert to value
-            var success = Double.TryParse(valuestr, numStyle, numInfo, out value);
-
-            return success;
+            return Double.TryParse(valuestr, numStyle, numInfo, out value);
         }
 
         /// <summary>

@@ -324,8 +324,7 @@ namespace Spid2.Gui
             base.OnIdle();
 
             // update remove button
-            bool item = (null != _FileListBox.SelectedItem);
-            _ResponseRemoveButton.Enabled = item;
+            _ResponseRemoveButton.Enabled = (null != _FileListBox.SelectedItem);
 
             // update create button
             ResponseItem editItem = ResponseEditItem;

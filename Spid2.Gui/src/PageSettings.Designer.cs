@@ -932,7 +932,7 @@ namespace Spid2.Gui
 				_AutoPurgeMeasTimeValueLabel.Text = "";
 			}
 
-			Norletec.Instruments.Response.ResponseList list = Norletec.Instruments.Response.ResponseList.CreateFromDeviceXml(((Norletec.Instruments.Spid2.Device)Device).FileResponse);
+			Norletec.Instruments.Response.ResponseList list = Norletec.Instruments.Response.ResponseList.CreateFromDeviceXml(Device.FileResponse);
 			ResponseItem item = list.FindByIdent(Device.ResponseIdent);
 			if (null != item)
 			{

@@ -52,9 +52,7 @@ namespace Spid2.Gui
 				path = Path.ChangeExtension(path, ".txt");
 				using (StreamWriter sw = File.CreateText(path))
 				{
-					// Casts to Norletec.Instruments.Spid2.Device to reach FileSettings. Any other
-					// device type throws InvalidCastException, which the catch below reports.
-					sw.Write(((Norletec.Instruments.Spid2.Device)Device).FileSettings.Text);
+					sw.Write(Device.FileSettings.Text);
 				}
 				System.Diagnostics.Process.Start(path);
 			}
@@ -227,8 +225,8 @@ namespace Spid2.Gui
 				DialogResponseSettings dlg = new DialogResponseSettings();
 				dlg.Ident = Device.ResponseIdent;
 				// The response list is rebuilt from the device's response file each time the
-				// dialog opens, with the same cast and exception path as the raw-settings view.
-				dlg.List = Norletec.Instruments.Response.ResponseList.CreateFromDeviceXml(((Norletec.Instruments.Spid2.Device)Device).FileResponse);
+				// dialog opens.
+				dlg.List = Norletec.Instruments.Response.ResponseList.CreateFromDeviceXml(Device.FileResponse);
 
 				DialogResult result = dlg.ShowDialog(this);
 				if (DialogResult.OK == result)
@@ -282,7 +280,7 @@ namespace Spid2.Gui
 			{
 				// Snapshot and folder failures are shown through MessageBox.Error, while the
 				// change dialogs report through MessageBox.Development.
-				Spid2.Device.Device device = (Spid2.Device.Device)base.Device;
+				Spid2.Device.Device device = Device;
 				String path = DeviceWorker.CreateFileSnapshot(device.Connection, ProgramUserDataFolder);
 				System.Diagnostics.Process.Start(path);
 			}

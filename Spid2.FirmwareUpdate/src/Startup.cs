@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Spid2.FirmwareUpdate
 {
     /// <summary>
-    /// Entry point of the firmware updater (written for the missing start of 004, after 002's Startup).
+    /// Entry point of the firmware updater.
     /// </summary>
     static class Startup
     {

@@ -15,7 +15,7 @@ namespace Spid2.FirmwareUpdate.Tests
         public static string S3(uint address, byte fill)
         {
             byte[] data = new byte[1 + 4 + 16];
-            data[0] = (byte)(4 + 16 + 1);
+            data[0] = 4 + 16 + 1;
             data[1] = (byte)(address >> 24);
             data[2] = (byte)(address >> 16);
             data[3] = (byte)(address >> 8);

@@ -12,7 +12,7 @@ using Updater = Norletec.Instruments.Spid2.FirmwareUpdate;
 namespace Spid2.FirmwareUpdate.Tests
 {
     /// <summary>
-    /// L3: FirmwareFile and the FirmwareUpdate worker on their error paths, over a serial line to the instrument stand-in.
+    /// FirmwareFile and the FirmwareUpdate worker on their error paths, over a serial line to the instrument stand-in.
     /// </summary>
     public class FirmwareUpdateTests : IDisposable
     {

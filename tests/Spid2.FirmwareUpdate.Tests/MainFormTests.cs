@@ -12,7 +12,7 @@ using Xunit;
 namespace Spid2.FirmwareUpdate.Tests
 {
     /// <summary>
-    /// F1..F4: the updater's main window with the stand-in instrument and .acifirm files made here.
+    /// The updater's main window with the stand-in instrument and .acifirm files made here.
     /// </summary>
     public class MainFormTests : IDisposable
     {
@@ -31,7 +31,7 @@ namespace Spid2.FirmwareUpdate.Tests
         }
 
         [Fact]
-        public void F1_SettingsAreLoadedAtStartAndSavedOnExit()
+        public void SettingsAreLoadedAtStartAndSavedOnExit()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _Folder);
             string file = AciFirm.Write(Path.Combine(_Folder, "fw.acifirm"), "spid2.device", AciFirm.Srec(2));
@@ -61,7 +61,7 @@ namespace Spid2.FirmwareUpdate.Tests
         }
 
         [Fact]
-        public void F2_OpenedFileShowsItsDescription()
+        public void OpenedFileShowsItsDescription()
         {
             string file = AciFirm.Write(Path.Combine(_Folder, "fw.acifirm"), "spid2.device", AciFirm.Srec(2));
 
@@ -78,7 +78,7 @@ namespace Spid2.FirmwareUpdate.Tests
         [Theory]
         [InlineData("missing.acifirm", "File not exists")]
         [InlineData("broken.acifirm", "File '{0}' load failed")]
-        public void F2_MissingOrBrokenFileShowsItsError(string name, string error)
+        public void MissingOrBrokenFileShowsItsError(string name, string error)
         {
             string file = Path.Combine(_Folder, name);
             if (name == "broken.acifirm") File.WriteAllText(file, "S0030000FC");
@@ -92,7 +92,7 @@ namespace Spid2.FirmwareUpdate.Tests
         }
 
         [Fact]
-        public void F3_PortIsChangedReloadedAndAutoDetected()
+        public void PortIsChangedReloadedAndAutoDetected()
         {
             InstrumentFixture instrument = new InstrumentFixture();
             try
@@ -121,7 +121,7 @@ namespace Spid2.FirmwareUpdate.Tests
         }
 
         [Fact]
-        public void F4_UpdateProgramsEveryLineAndRebootsTheApplication()
+        public void UpdateProgramsEveryLineAndRebootsTheApplication()
         {
             string file = AciFirm.Write(Path.Combine(_Folder, "fw.acifirm"), "spid2.device", AciFirm.Srec(12));
 
@@ -142,7 +142,7 @@ namespace Spid2.FirmwareUpdate.Tests
         }
 
         [Fact]
-        public void F4_FileForAnotherInstrumentIsRefused()
+        public void FileForAnotherInstrumentIsRefused()
         {
             string file = AciFirm.Write(Path.Combine(_Folder, "other.acifirm"), "other.device", AciFirm.Srec(12));
 
@@ -163,7 +163,7 @@ namespace Spid2.FirmwareUpdate.Tests
         }
 
         [Fact]
-        public void F4_StopAsksAndThenAbortsTheUpdate()
+        public void StopAsksAndThenAbortsTheUpdate()
         {
             string file = AciFirm.Write(Path.Combine(_Folder, "long.acifirm"), "spid2.device", AciFirm.Srec(20000));
 

@@ -8,7 +8,7 @@ using Xunit;
 namespace Spid2.Gui.Tests
 {
 	/// <summary>
-	/// C2: connecting from the sidebar through ConnectDialog and DeviceWorker.ConnectAndReadAll.
+	/// Connecting from the sidebar through ConnectDialog and DeviceWorker.ConnectAndReadAll.
 	/// </summary>
 	public class ConnectTests : IClassFixture<InstrumentFixture>
 	{

@@ -94,8 +94,7 @@ namespace Spid2.Gui.Tests
 		{
 			Norletec.Gui.SideBar sidebar = Form.Controls.OfType<Norletec.Gui.SideBar>().Single();
 			Control item = sidebar.Controls.Cast<Control>().Single(one => one.Text == text || Equals(one.Tag, text));
-			typeof(Control).GetMethod("OnClick", Members).Invoke(item, new object[] { EventArgs.Empty });
-			Application.DoEvents();
+			Call(item, "OnClick", EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -107,8 +106,8 @@ namespace Spid2.Gui.Tests
 			{
 				dlg.PortName = port;
 				Call(dlg, "_UpdateDeviceProperties");
-				Assert.True(Get<Button>(dlg, "Button0").Enabled, "ConnectDialog does not offer OK on " + port);
-				Get<Button>(dlg, "Button0").PerformClick();
+				Assert.True(dlg.Button0.Enabled, "ConnectDialog does not offer OK on " + port);
+				dlg.Button0.PerformClick();
 			});
 			ClickSidebar("Connect instrument");
 			Assert.NotNull(Device);

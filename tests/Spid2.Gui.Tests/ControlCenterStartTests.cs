@@ -7,7 +7,7 @@ using Xunit;
 namespace Spid2.Gui.Tests
 {
 	/// <summary>
-	/// C1: the Control Center's main window built as Startup builds it.
+	/// The Control Center's main window built as Startup builds it.
 	/// </summary>
 	public class ControlCenterStartTests
 	{

@@ -12,7 +12,7 @@ using Xunit;
 namespace Spid2.Gui.Tests
 {
 	/// <summary>
-	/// C13 (PageResponse: instrument list against file list) and C14 (PageResponseFileEdit).
+	/// PageResponse (instrument list against file list) and PageResponseFileEdit.
 	/// </summary>
 	public class ResponseTests : IClassFixture<InstrumentFixture>
 	{
@@ -44,7 +44,7 @@ namespace Spid2.Gui.Tests
 				Assert.True(_DeviceList(page).Last().IsTagMarkEqual);
 				Assert.True(cc.Device.FileResponse.ContentChanged);
 
-				// A click on an instrument item selects its file counterpart (issue 5 item 3).
+				// A click on an instrument item selects its file counterpart.
 				_Select(deviceBox, "toluene");
 				ControlCenter.Call(deviceBox, "OnClick", EventArgs.Empty);
 				Assert.Equal("toluene", ((ResponseItem)fileBox.SelectedItem).Ident);

@@ -12,7 +12,7 @@ using Xunit;
 namespace Spid2.Gui.Tests
 {
 	/// <summary>
-	/// C12 (instrument snapshot) and C15 (the Service page: serial number, overrange, current-loop
+	/// The instrument snapshot and the Service page (serial number, overrange, current-loop
 	/// calibration), each behind its flag, which the tests register themselves.
 	/// </summary>
 	public class ServiceTests : IClassFixture<InstrumentFixture>, IDisposable

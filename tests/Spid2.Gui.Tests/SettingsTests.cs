@@ -10,7 +10,7 @@ using Xunit;
 namespace Spid2.Gui.Tests
 {
 	/// <summary>
-	/// C3..C10: the Settings page of a connected instrument and the dialogs that its links open
+	/// The Settings page of a connected instrument and the dialogs that its links open
 	/// (through the page's own handlers), with the checks of the user settings and alarm dialogs.
 	/// </summary>
 	public class SettingsTests : IClassFixture<InstrumentFixture>
@@ -321,7 +321,7 @@ namespace Spid2.Gui.Tests
 	}
 
 	/// <summary>
-	/// C11: the Settings page's changes written back from the sidebar and read back after a new
+	/// The Settings page's changes written back from the sidebar and read back after a new
 	/// connect; the device file (with AlarmLevel2 reset to its default) only when it changed.
 	/// </summary>
 	public class SettingsWriteBackTests : IClassFixture<InstrumentFixture>

@@ -11,7 +11,7 @@ using Spid2Device = global::Spid2.Device.Device;
 namespace Spid2.Tests
 {
 	/// <summary>
-	/// The library calls (L1, L2) and the instrument side of Connect (C2) through CommSerial, over a serial
+	/// The library calls and the instrument side of Connect through CommSerial, over a serial
 	/// line to the instrument stand-in.
 	/// </summary>
 	public class InstrumentTests : IClassFixture<InstrumentFixture>

@@ -6,7 +6,7 @@ namespace Spid2.Tests
     using Spid2Device = Spid2.Device.Device;
 
     /// <summary>
-    /// Rules of the SPID2 device class (003): alarm defaults per device type, parse fallbacks,
+    /// Rules of the SPID2 device class: alarm defaults per device type, parse fallbacks,
     /// firmware version checks and the current-loop signal range.
     /// </summary>
     public class Spid2DeviceTests

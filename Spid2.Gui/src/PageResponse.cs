@@ -846,21 +846,20 @@ namespace Spid2.Gui
 				}
 			}
 
-			ResponseItem two2;
-			foreach (ResponseItem one2 in this._DeviceList)
+			foreach (ResponseItem one in this._DeviceList)
 			{
-				two2 = this._FileList.FindByIdent(one2.Ident);
-				if (null == two2)
+				two = this._FileList.FindByIdent(one.Ident);
+				if (null == two)
 				{
-					one2.ClearTag();
+					one.ClearTag();
 				}
-				else if (two2.Equals(one2))
+				else if (two.Equals(one))
 				{
-					one2.SetTagMarkEqual();
+					one.SetTagMarkEqual();
 				}
 				else
 				{
-					one2.SetTagMarkChanged();
+					one.SetTagMarkChanged();
 				}
 			}
 		}
